@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SpawnSelector : MonoBehaviour
+{
+    public virtual Transform GetTransform()
+    {
+        return transform;
+    }
+}
