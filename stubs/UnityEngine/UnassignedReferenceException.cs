@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine (UnityEngine): the error for an inspector field left empty.
+using System;
+
+namespace UnityEngine
+{
+    public class UnassignedReferenceException : SystemException
+    {
+        public UnassignedReferenceException() { }
+        public UnassignedReferenceException(string message) : base(message) { }
+        public UnassignedReferenceException(string message, Exception inner) : base(message, inner) { }
+    }
+}
