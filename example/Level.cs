@@ -234,7 +234,10 @@ public static class Level
 
         GameObject glow = Kit.Obj("StarGlow", null, -60, 40, 200);
         glow.AddComponent<Light2D>();
-        glow.AddComponent<GlowEffect>().speed = 3;
+        GlowEffect pulse = glow.AddComponent<GlowEffect>();
+        pulse.speed = 3;
+        pulse.radius = 1;
+        pulse.grossis = true;
         GameObject nebula = Kit.Obj("NebulaLight", null, 40, -20, 200);
         nebula.AddComponent<Light2D>();
         nebula.AddComponent<SwitchColor>().gradient = LevelPrefabs.Colors(Color.blue, Color.magenta);

@@ -72,8 +72,9 @@ public class Runner
             else held.Add(token);
         }
         InputHost.NextFrame(held, mouse, leftStick, rightStick);
-        foreach (Action action in ui) action();
         EngineHost.Frame();
+        // Clicks and typing reach the widgets once the frame's scripts have started, as the event system's do.
+        foreach (Action action in ui) action();
         if (show) Show();
     }
 

@@ -30,7 +30,6 @@ public class GameControls
     }
 
     public void Enable() { m_Xbox.Enable(); }
-    public void Disable() { m_Xbox.Disable(); }
 
     // Xbox
     public XboxActions Xbox => new XboxActions(this);
@@ -46,9 +45,5 @@ public class GameControls
         public InputAction LEFT => m_Wrapper.m_Xbox_LEFT;
         public InputAction RIGHT => m_Wrapper.m_Xbox_RIGHT;
         public InputAction Start => m_Wrapper.m_Xbox_Start;
-        public InputActionMap Get() { return m_Wrapper.m_Xbox; }
-        public void Enable() { Get().Enable(); }
-        public void Disable() { Get().Disable(); }
-        public bool enabled => Get().enabled;
     }
 }

@@ -57,12 +57,6 @@ public class InputManager : MonoBehaviour
         AssociateActions();
     }
 
-    void OnDestroy()
-    {
-        if (controls != null)
-            controls.Disable();
-    }
-
     /// <summary>
     /// Picks the device, then fills actions, move, mousePosition and stickOrientation from it. Safe
     /// to call several times a frame.

@@ -28,14 +28,6 @@ public class LaserGun : GunScript
     {
         base.Start();
         sprite = GetComponent<SpriteRenderer>().sprite;
-        SpawnSelector[] spawns = GetComponentsInChildren<SpawnSelector>();
-        int i = 1;
-
-        foreach (SpawnSelector spawn in spawns)
-        {
-            spawnPoints.Add(spawn.GetTransform());
-            i++;
-        }
     }
 
     public override void UseWeapon(bool isPressed)

@@ -25,15 +25,6 @@ public class ReloadingGun : GunScript
     public override void Start()
     {
         base.Start();
-        SpawnSelector[] children = GetComponentsInChildren<SpawnSelector>();
-
-        int i = 1;
-        foreach (var child in children)
-        {
-            spawnPoints.Add(child.GetTransform());
-            i += 1;
-        }
-
         resteDeTirs = numberOfShoots;
 
     }

@@ -8,8 +8,6 @@ public struct HSBColor
     public float h, s, b, a;
 
     public HSBColor(float h, float s, float b, float a) { this.h = h; this.s = s; this.b = b; this.a = a; }
-    public HSBColor(float h, float s, float b) : this(h, s, b, 1f) { }
-    public HSBColor(Color col) { this = FromColor(col); }
 
     public static HSBColor FromColor(Color c)
     {
@@ -30,24 +28,21 @@ public struct HSBColor
         return ret;
     }
 
-    public static Color ToColor(HSBColor hsb)
+    public Color ToColor()
     {
-        float r = hsb.b, g = hsb.b, bl = hsb.b;
-        if (hsb.s != 0f)
+        float r = b, g = b, bl = b;
+        if (s != 0f)
         {
-            float max = hsb.b, dif = hsb.b * hsb.s, min = max - dif, h = hsb.h * 360f;
-            if (h < 60f) { r = max; g = h * dif / 60f + min; bl = min; }
-            else if (h < 120f) { r = -(h - 120f) * dif / 60f + min; g = max; bl = min; }
-            else if (h < 180f) { r = min; g = max; bl = (h - 120f) * dif / 60f + min; }
-            else if (h < 240f) { r = min; g = -(h - 240f) * dif / 60f + min; bl = max; }
-            else if (h < 300f) { r = (h - 240f) * dif / 60f + min; g = min; bl = max; }
-            else if (h <= 360f) { r = max; g = min; bl = -(h - 360f) * dif / 60f + min; }
-            else { r = g = bl = 0f; }
+            float max = b, dif = b * s, min = max - dif, hue = h * 360f;
+            if (hue < 60f) { r = max; g = hue * dif / 60f + min; bl = min; }
+            else if (hue < 120f) { r = -(hue - 120f) * dif / 60f + min; g = max; bl = min; }
+            else if (hue < 180f) { r = min; g = max; bl = (hue - 120f) * dif / 60f + min; }
+            else if (hue < 240f) { r = min; g = -(hue - 240f) * dif / 60f + min; bl = max; }
+            else if (hue < 300f) { r = (hue - 240f) * dif / 60f + min; g = min; bl = max; }
+            else { r = max; g = min; bl = -(hue - 360f) * dif / 60f + min; }
         }
-        return new Color(Mathf.Clamp01(r), Mathf.Clamp01(g), Mathf.Clamp01(bl), hsb.a);
+        return new Color(Mathf.Clamp01(r), Mathf.Clamp01(g), Mathf.Clamp01(bl), a);
     }
-
-    public Color ToColor() => ToColor(this);
 
     // Hue turns the shorter way round; a black colour takes the other's hue and saturation,
     // a grey one the other's hue.
@@ -65,6 +60,4 @@ public struct HSBColor
         }
         return new HSBColor(h, s, Mathf.Lerp(a.b, b.b, t), Mathf.Lerp(a.a, b.a, t));
     }
-
-    public override string ToString() => $"H:{h} S:{s} B:{b}";
 }

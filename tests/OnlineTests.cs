@@ -29,7 +29,7 @@ public class OnlineTests
     public void RememberedLoginLogsInByItselfAtTheNextStart()
     {
         string output = Play.Run(null, Register("bob") + "\n" + Play.Lines("click RememberMeToggle") + "\n" + Login("bob", "secret123")
-            + "\n" + Play.Lines("click SaveButton", "3*"));
+            + "\n" + Play.Lines("click SaveButton", "5*"));
         Assert.Contains("input LoginField: bob", output.Split("== frame").Last());
         Assert.Contains("text ResponseText: Connected !", output.Split("== frame").Last());
     }

@@ -9,12 +9,10 @@ namespace EZCameraShake
         public static CameraShaker Instance;
 
         // How far each axis moves for a shake of magnitude 1 (the asset's default).
-        public Vector3 DefaultPosInfluence = new Vector3(0.15f, 0.15f, 0.15f);
+        static readonly Vector3 PosInfluence = new Vector3(0.15f, 0.15f, 0.15f);
 
         [System.NonSerialized] readonly List<CameraShakeInstance> shakes = new List<CameraShakeInstance>();
         [System.NonSerialized] Vector3 appliedOffset, restPosition, shakenPosition;
-
-        public List<CameraShakeInstance> ShakeInstances => new List<CameraShakeInstance>(shakes);
 
         void Awake() { Instance = this; }
 
@@ -26,8 +24,6 @@ namespace EZCameraShake
             shakes.Add(shake);
             return shake;
         }
-
-        public CameraShakeInstance Shake(CameraShakeInstance shake) { shakes.Add(shake); return shake; }
 
         // Takes back last frame's offset, sums the running shakes (unscaled time), applies the new offset.
         // If nothing else moved the object since, the rest position is restored bit for bit.
@@ -41,7 +37,7 @@ namespace EZCameraShake
             {
                 CameraShakeInstance s = shakes[i];
                 if (s.IsFinished) { shakes.RemoveAt(i); continue; }
-                sum += Vector3.Scale(s.UpdateShake(Time.unscaledDeltaTime), DefaultPosInfluence);
+                sum += Vector3.Scale(s.UpdateShake(Time.unscaledDeltaTime), PosInfluence);
                 if (s.IsFinished) shakes.RemoveAt(i);
             }
             appliedOffset = shakes.Count > 0 ? sum : Vector3.zero;
@@ -54,31 +50,30 @@ namespace EZCameraShake
     // One shake: magnitude x a fade-in/fade-out envelope x smooth noise whose speed is the roughness.
     public class CameraShakeInstance
     {
-        public float Magnitude, Roughness, fadeInDuration, fadeOutDuration;
+        readonly float magnitude, roughness, fadeIn, fadeOut;
         float elapsed, tick;
 
-        public CameraShakeInstance(float magnitude, float roughness, float fadeInTime, float fadeOutTime)
+        internal CameraShakeInstance(float magnitude, float roughness, float fadeInTime, float fadeOutTime)
         {
-            Magnitude = magnitude;
-            Roughness = roughness;
-            fadeInDuration = fadeInTime;
-            fadeOutDuration = fadeOutTime;
+            this.magnitude = magnitude;
+            this.roughness = roughness;
+            fadeIn = fadeInTime;
+            fadeOut = fadeOutTime;
             tick = Random.Range(-100f, 100f);
         }
 
-        public bool IsFinished => elapsed >= fadeInDuration + fadeOutDuration && elapsed > 0f;
+        internal bool IsFinished => elapsed >= fadeIn + fadeOut && elapsed > 0f;
 
-        public float NormalizedFadeTime =>
-            fadeInDuration > 0f && elapsed < fadeInDuration ? elapsed / fadeInDuration
-            : fadeOutDuration > 0f ? Mathf.Clamp01(1f - (elapsed - fadeInDuration) / fadeOutDuration) : 0f;
+        float Fade => fadeIn > 0f && elapsed < fadeIn ? elapsed / fadeIn
+            : fadeOut > 0f ? Mathf.Clamp01(1f - (elapsed - fadeIn) / fadeOut) : 0f;
 
         // Advances by dt and returns this frame's offset (each axis within +-magnitude/2).
-        public Vector3 UpdateShake(float dt)
+        internal Vector3 UpdateShake(float dt)
         {
             elapsed += dt;
-            tick += dt * Roughness;
+            tick += dt * roughness;
             Vector3 noise = new Vector3(Mathf.PerlinNoise(tick, 0f) - 0.5f, Mathf.PerlinNoise(0f, tick) - 0.5f, Mathf.PerlinNoise(tick, tick) - 0.5f);
-            return noise * Magnitude * NormalizedFadeTime;
+            return noise * magnitude * Fade;
         }
     }
 }

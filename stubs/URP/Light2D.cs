@@ -6,6 +6,5 @@ namespace UnityEngine.Experimental.Rendering.Universal
         public Color color { get; set; } = Color.white;
         public float intensity { get; set; } = 1f;
         public float pointLightOuterRadius { get; set; } = 1f;
-        public float pointLightInnerRadius { get; set; }
     }
 }

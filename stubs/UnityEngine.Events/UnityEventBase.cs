@@ -8,21 +8,15 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         // Runtime listeners are not serialized in Unity, so a cloned object starts without them.
-        [NonSerialized] private List<Delegate> m_Calls;
-        private List<Delegate> Calls => m_Calls ??= new List<Delegate>();
+        [NonSerialized] List<Delegate> m_Calls;
 
-        protected void AddCall(Delegate call) { if (call != null) Calls.Add(call); }
+        protected void AddCall(Delegate call) { (m_Calls ??= new List<Delegate>()).Add(call); }
 
-        // Removes every registration of the same target and method, as Unity does.
-        protected void RemoveCall(Delegate call) { Calls.RemoveAll(d => d.Equals(call)); }
-
-        public void RemoveAllListeners() { Calls.Clear(); }
-
-        // Runs a snapshot of the listeners: those added or removed meanwhile take effect next time.
+        // Runs a snapshot of the listeners: those added meanwhile run next time.
         // Listeners of destroyed objects are skipped; an exception is logged and the next one runs.
         protected void InvokeCalls(Action<Delegate> run)
         {
-            if (m_Calls == null || m_Calls.Count == 0) return;
+            if (m_Calls == null) return;
             foreach (Delegate call in m_Calls.ToArray())
             {
                 if (call.Target is Object o && !o) continue;

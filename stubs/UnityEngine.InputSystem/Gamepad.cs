@@ -3,54 +3,21 @@ using UnityEngine.InputSystem.Controls;
 
 namespace UnityEngine.InputSystem
 {
-    public class Gamepad : InputDevice
+    public class Gamepad
     {
         // Null until the host holds a "pad:" control or moves a stick (see InputHost).
         public static Gamepad current { get; internal set; }
 
-        public Gamepad() : this("Gamepad") { }
-
-        protected Gamepad(string name) : base(name)
-        {
-            buttonSouth = Button("buttonSouth", "a");
-            buttonEast = Button("buttonEast", "b");
-            buttonWest = Button("buttonWest", "x");
-            buttonNorth = Button("buttonNorth", "y");
-            startButton = Button("start", null);
-            selectButton = Button("select", null);
-            leftShoulder = Button("leftShoulder", null);
-            rightShoulder = Button("rightShoulder", null);
-            leftTrigger = Button("leftTrigger", null);
-            rightTrigger = Button("rightTrigger", null);
-            dpad = new DpadControl("dpad", this, "pad:dpad");
-            leftStick = new StickControl("leftStick", this, p => InputHost.Vector(InputHost.LeftStick, p));
-            rightStick = new StickControl("rightStick", this, p => InputHost.Vector(InputHost.RightStick, p));
-        }
-
-        // A button read from the host's "pad:<name>", also reachable in paths under its alias.
-        private ButtonControl Button(string name, string alias)
-        {
-            ButtonControl b = new ButtonControl(name, this, ButtonControl.Held("pad:" + name));
-            if (alias != null) Register(alias, b);
-            return b;
-        }
-
-        public ButtonControl buttonSouth { get; }
-        public ButtonControl buttonEast { get; }
-        public ButtonControl buttonWest { get; }
-        public ButtonControl buttonNorth { get; }
-        public ButtonControl startButton { get; }
-        public ButtonControl selectButton { get; }
-        public ButtonControl leftShoulder { get; }
-        public ButtonControl rightShoulder { get; }
-        public ButtonControl leftTrigger { get; }
-        public ButtonControl rightTrigger { get; }
-        public DpadControl dpad { get; }
-        public StickControl leftStick { get; }
-        public StickControl rightStick { get; }
-        public ButtonControl aButton => buttonSouth;
-        public ButtonControl bButton => buttonEast;
-        public ButtonControl xButton => buttonWest;
-        public ButtonControl yButton => buttonNorth;
+        public ButtonControl buttonEast { get; } = new ButtonControl("pad:buttonEast");
+        public ButtonControl buttonWest { get; } = new ButtonControl("pad:buttonWest");
+        public ButtonControl startButton { get; } = new ButtonControl("pad:start");
+        public ButtonControl selectButton { get; } = new ButtonControl("pad:select");
+        public ButtonControl leftShoulder { get; } = new ButtonControl("pad:leftShoulder");
+        public ButtonControl rightShoulder { get; } = new ButtonControl("pad:rightShoulder");
+        public ButtonControl leftTrigger { get; } = new ButtonControl("pad:leftTrigger");
+        public ButtonControl rightTrigger { get; } = new ButtonControl("pad:rightTrigger");
+        public DpadControl dpad { get; } = new DpadControl();
+        public StickControl leftStick { get; } = new StickControl(() => InputHost.LeftStick);
+        public StickControl rightStick { get; } = new StickControl(() => InputHost.RightStick);
     }
 }

@@ -3,22 +3,13 @@ using UnityEngine.InputSystem.Controls;
 
 namespace UnityEngine.InputSystem
 {
-    public class Mouse : InputDevice
+    public class Mouse
     {
         public static Mouse current { get; } = new Mouse();
 
-        private Mouse() : base("Mouse")
-        {
-            position = new Vector2Control("position", this, p => InputHost.Vector(InputHost.MousePosition, p));
-            leftButton = new ButtonControl("leftButton", this, ButtonControl.Held("mouse:left"));
-            rightButton = new ButtonControl("rightButton", this, ButtonControl.Held("mouse:right"));
-            middleButton = new ButtonControl("middleButton", this, ButtonControl.Held("mouse:middle"));
-        }
-
         // Screen position in pixels.
-        public Vector2Control position { get; }
-        public ButtonControl leftButton { get; }
-        public ButtonControl rightButton { get; }
-        public ButtonControl middleButton { get; }
+        public Vector2Control position { get; } = new Vector2Control(() => InputHost.MousePosition);
+        public ButtonControl leftButton { get; } = new ButtonControl("mouse:left");
+        public ButtonControl rightButton { get; } = new ButtonControl("mouse:right");
     }
 }

@@ -1,8 +1,5 @@
 // Stand-in for the Unity Input System (UnityEngine.InputSystem.XInput): an Xbox-style gamepad.
 namespace UnityEngine.InputSystem.XInput
 {
-    public class XInputController : Gamepad
-    {
-        public XInputController() : base("XInputController") { }
-    }
+    public class XInputController : Gamepad { }
 }

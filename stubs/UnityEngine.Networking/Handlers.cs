@@ -1,33 +1,17 @@
 // Stand-in for the Unity engine (UnityEngine.Networking): upload and download handlers of web requests.
-using System;
 using System.Text;
 
 namespace UnityEngine.Networking
 {
-    public abstract class UploadHandler : IDisposable
+    public class UploadHandlerRaw
     {
-        public byte[] data { get; protected set; }
-        public string contentType { get; set; }
-        public void Dispose() { }
-    }
-
-    public class UploadHandlerRaw : UploadHandler
-    {
+        internal readonly byte[] data;
         public UploadHandlerRaw(byte[] data) { this.data = data; }
     }
 
-    public abstract class DownloadHandler : IDisposable
+    public class DownloadHandlerBuffer
     {
-        volatile byte[] m_Data;
-        public byte[] data => m_Data;
-        public string text => m_Data == null ? "" : Encoding.UTF8.GetString(m_Data);
-        public bool isDone => m_Data != null;
-        internal void ReceiveData(byte[] body) => m_Data = body;
-        public void Dispose() { }
-    }
-
-    public class DownloadHandlerBuffer : DownloadHandler
-    {
-        public static string GetContent(UnityWebRequest www) => www.downloadHandler?.text;
+        internal volatile byte[] data;
+        public string text => data == null ? "" : Encoding.UTF8.GetString(data);
     }
 }

@@ -11,49 +11,29 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public string text;
-            public Sprite image;
-            public OptionData() { }
             public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
         }
 
         [Serializable] public class DropdownEvent : UnityEvent<int> { }
 
-        public Text captionText;
-        public Image captionImage;
-        private List<OptionData> m_Options = new List<OptionData>();
-        private int m_Value;
-        private DropdownEvent m_OnValueChanged = new DropdownEvent();
-
-        public DropdownEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
-        public List<OptionData> options { get => m_Options; set { m_Options = value ?? new List<OptionData>(); RefreshShownValue(); } }
+        public DropdownEvent onValueChanged { get; } = new DropdownEvent();
+        public List<OptionData> options { get; set; } = new List<OptionData>();
 
         // Clamped to the options; a different value raises onValueChanged. Without options it stays.
-        public int value { get => m_Value; set => Set(value, true); }
-        public void SetValueWithoutNotify(int input) { Set(input, false); }
-
-        private void Set(int input, bool sendCallback)
+        int m_Value;
+        public int value
         {
-            if (m_Options.Count == 0) return;
-            input = Math.Clamp(input, 0, m_Options.Count - 1);
-            if (input == m_Value) return;
-            m_Value = input;
-            RefreshShownValue();
-            if (sendCallback) m_OnValueChanged.Invoke(m_Value);
+            get => m_Value;
+            set
+            {
+                if (options.Count == 0) return;
+                value = Math.Clamp(value, 0, options.Count - 1);
+                if (value == m_Value) return;
+                m_Value = value;
+                onValueChanged.Invoke(value);
+            }
         }
 
-        public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); RefreshShownValue(); }
-        public void AddOptions(List<string> options) { foreach (string s in options) m_Options.Add(new OptionData(s)); RefreshShownValue(); }
-        public void AddOptions(List<Sprite> options) { foreach (Sprite s in options) m_Options.Add(new OptionData(s)); RefreshShownValue(); }
-        public void ClearOptions() { m_Options.Clear(); m_Value = 0; RefreshShownValue(); }
-
-        // Shows the picked option in the caption.
-        public void RefreshShownValue()
-        {
-            OptionData data = m_Options.Count > 0 ? m_Options[Math.Clamp(m_Value, 0, m_Options.Count - 1)] : null;
-            if (captionText != null) captionText.text = data?.text ?? "";
-            if (captionImage != null) { captionImage.sprite = data?.image; captionImage.enabled = captionImage.sprite != null; }
-        }
+        public void AddOptions(List<string> options) { foreach (string s in options) this.options.Add(new OptionData(s)); }
     }
 }

@@ -1,23 +1,12 @@
 // Stand-in for the Unity UI package (UnityEngine.UI): how a Selectable finds its neighbours.
-using System;
-
 namespace UnityEngine.UI
 {
-    [Serializable]
     public struct Navigation
     {
-        [Flags]
-        public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
+        public enum Mode { Automatic, Explicit } // Automatic (the nearest in that direction) by default
 
-        private Mode m_Mode;
-        private Selectable m_SelectOnUp, m_SelectOnDown, m_SelectOnLeft, m_SelectOnRight;
-
-        public Mode mode { get => m_Mode; set => m_Mode = value; }
-        public Selectable selectOnUp { get => m_SelectOnUp; set => m_SelectOnUp = value; }
-        public Selectable selectOnDown { get => m_SelectOnDown; set => m_SelectOnDown = value; }
-        public Selectable selectOnLeft { get => m_SelectOnLeft; set => m_SelectOnLeft = value; }
-        public Selectable selectOnRight { get => m_SelectOnRight; set => m_SelectOnRight = value; }
-
-        public static Navigation defaultNavigation => new Navigation { m_Mode = Mode.Automatic };
+        public Mode mode { get; set; }
+        public Selectable selectOnUp { get; set; }
+        public Selectable selectOnDown { get; set; }
     }
 }

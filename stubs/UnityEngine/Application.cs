@@ -10,7 +10,6 @@ namespace UnityEngine
             get { Directory.CreateDirectory(EngineHost.PersistentDataPath); return EngineHost.PersistentDataPath; }
         }
         public static string version => "1.0";
-        public static bool isPlaying => true;
         public static void Quit() => EngineHost.QuitRequested = true;
     }
 }

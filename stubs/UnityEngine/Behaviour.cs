@@ -4,8 +4,8 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         internal bool enabledFlag = true, awoken, started, enabledCalled;
-        Engine.Messages msgs;
-        internal Engine.Messages Messages => msgs ??= Engine.MessagesOf(GetType());
+        System.Reflection.MethodInfo[] msgs;
+        internal System.Reflection.MethodInfo[] Messages => msgs ??= Engine.MessagesOf(GetType());
 
         public bool enabled
         {

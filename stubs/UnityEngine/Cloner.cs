@@ -13,15 +13,13 @@ namespace UnityEngine
         static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
         static readonly Dictionary<Type, bool> deepCache = new Dictionary<Type, bool>();
 
-        internal static Object Clone(Object original, Transform parent, bool worldStays, bool posed, Vector3 pos, Quaternion rot)
+        // The copy keeps its local pose under parent (when given), or takes the given world pose.
+        internal static Object Clone(Object original, Transform parent, Vector3? position = null, Quaternion rotation = default)
         {
-            if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
             if (src == null)
             {
                 Object asset = original.CloneAsset();
-                asset.id = Object.NextId();
-                asset.destroyed = false;
                 asset.name = original.name + "(Clone)";
                 return asset;
             }
@@ -41,8 +39,8 @@ namespace UnityEngine
                 else CopyFields(from, to, map);
             }
             root.sceneRec = SceneManager.DefaultTarget();
-            if (parent != null) root.transform.SetParentRaw(parent, worldStays);
-            if (posed) { root.transform.position = pos; root.transform.rotation = rot; }
+            if (parent != null) root.transform.SetParentRaw(parent, false);
+            if (position != null) { root.transform.position = position.Value; root.transform.rotation = rotation; }
             Engine.SyncTree(root);
             return original is Component c ? (Object)map[c] : root;
         }

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): components, which live on a game object.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -8,16 +6,13 @@ namespace UnityEngine
         internal GameObject go;
 
         public GameObject gameObject => go;
-        public Transform transform => go?.transform;
-        public override string name { get => go?.name; set { if (go != null) go.name = value; } }
+        public Transform transform => go.transform;
+        public override string name => go.name;
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string t) => go.tag == t;
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
+        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
+        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
     }
 }

@@ -6,12 +6,10 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Out.WriteLine(Text(message));
-        public static void LogWarning(object message) => Console.Out.WriteLine("Warning: " + Text(message));
         public static void LogError(object message) => Console.Out.WriteLine("Error: " + Text(message));
 
         // "Exception: Type: message", then the first stack line (method only, no file path).
-        public static void LogException(Exception exception) => LogException(exception, null);
-        public static void LogException(Exception exception, Object context)
+        public static void LogException(Exception exception)
         {
             string line = "Exception: " + exception.GetType().Name + ": " + exception.Message;
             string stack = exception.StackTrace;

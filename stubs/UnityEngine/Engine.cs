@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop (lifecycle messages, frame order, destruction).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine.SceneManagement;
@@ -10,7 +9,7 @@ namespace UnityEngine
     internal static class Engine
     {
         internal static readonly List<GameObject> all = new List<GameObject>(); // creation order
-        internal static readonly List<(Object obj, double due)> pendingDestroys = new List<(Object, double)>();
+        internal static readonly List<(GameObject go, double due)> pendingDestroys = new List<(GameObject, double)>();
         static double fixedAccumulator;
 
         internal enum Msg
@@ -19,24 +18,18 @@ namespace UnityEngine
             OnCollisionEnter2D, OnCollisionStay2D, OnCollisionExit2D, OnTriggerEnter2D, OnTriggerStay2D, OnTriggerExit2D
         }
 
-        internal sealed class Messages
-        {
-            internal readonly MethodInfo[] method = new MethodInfo[14];
-            internal readonly bool[] withArg = new bool[14];
-        }
-        static readonly Dictionary<Type, Messages> messageCache = new Dictionary<Type, Messages>();
+        // The message methods of a type, by Msg (collision messages take their argument).
+        static readonly Dictionary<Type, MethodInfo[]> messageCache = new Dictionary<Type, MethodInfo[]>();
 
-        internal static Messages MessagesOf(Type type)
+        internal static MethodInfo[] MessagesOf(Type type)
         {
-            if (messageCache.TryGetValue(type, out Messages ms)) return ms;
-            ms = new Messages();
-            for (int i = 0; i < ms.method.Length; i++)
+            if (messageCache.TryGetValue(type, out MethodInfo[] ms)) return ms;
+            ms = new MethodInfo[14];
+            for (int i = 0; i < ms.Length; i++)
             {
                 var msg = (Msg)i;
                 Type arg = msg >= Msg.OnTriggerEnter2D ? typeof(Collider2D) : msg >= Msg.OnCollisionEnter2D ? typeof(Collision2D) : null;
-                MethodInfo m = arg != null ? FindMethod(type, msg.ToString(), 1, arg) : null;
-                ms.withArg[i] = m != null;
-                ms.method[i] = m ?? FindMethod(type, msg.ToString(), 0);
+                ms[i] = FindMethod(type, msg.ToString(), arg == null ? 0 : 1, arg);
             }
             return messageCache[type] = ms;
         }
@@ -55,18 +48,13 @@ namespace UnityEngine
             return null;
         }
 
-        // Calls a message; an IEnumerator result runs as a coroutine; exceptions are logged.
+        // Calls a message; exceptions are logged.
         internal static void Call(Behaviour b, Msg msg, object arg = null)
         {
-            Messages ms = b.Messages;
-            MethodInfo m = ms.method[(int)msg];
+            MethodInfo m = b.Messages[(int)msg];
             if (m == null) return;
-            try
-            {
-                object r = m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, ms.withArg[(int)msg] ? new[] { arg } : null, null);
-                if (r is IEnumerator e && b is MonoBehaviour mb) mb.StartCoroutine(e);
-            }
-            catch (Exception e) { Debug.LogException(e, b); }
+            try { m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, arg == null ? null : new[] { arg }, null); }
+            catch (Exception e) { Debug.LogException(e); }
         }
 
         // Live: in a loaded scene whose builder has finished, or kept. Prefabs never are.
@@ -109,17 +97,10 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToArray()) SyncTree(child.gameObject);
         }
 
-        internal static void DestroyNow(Object o)
+        // The game destroys whole objects only: OnDisable, then OnDestroy, down the tree.
+        internal static void DestroyNow(GameObject go)
         {
-            if (!Object.Alive(o)) return;
-            if (o is GameObject go) DestroyObject(go);
-            else if (o is Transform) Debug.LogError("Can't destroy Transform component of '" + o.name + "'. Destroy the GameObject instead.");
-            else if (o is Component c) DestroyComponent(c);
-            else o.destroyed = true;
-        }
-
-        static void DestroyObject(GameObject go)
-        {
+            if (!Object.Alive(go)) return;
             var tree = new List<GameObject>();
             CollectTree(go, tree);
             foreach (GameObject g in tree)
@@ -136,7 +117,7 @@ namespace UnityEngine
                 foreach (Component c in g.comps)
                 {
                     c.destroyed = true;
-                    if (c is MonoBehaviour mb) Scheduler.StopAll(mb);
+                    if (c is MonoBehaviour mb) Scheduler.Stop(mb, _ => true);
                 }
             }
         }
@@ -147,45 +128,29 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children) CollectTree(child.gameObject, tree);
         }
 
-        static void DestroyComponent(Component c)
-        {
-            if (c is Behaviour b)
-            {
-                if (b.enabledCalled) { b.enabledCalled = false; Call(b, Msg.OnDisable); }
-                if (b.awoken && !b.destroyed) Call(b, Msg.OnDestroy);
-            }
-            c.gameObject.comps.Remove(c);
-            c.destroyed = true;
-            if (c is MonoBehaviour mb) Scheduler.StopAll(mb);
-        }
-
         // Destroys whose time has come, including those asked for while applying them.
         internal static void ApplyDueDestroys()
         {
-            for (int guard = 0; guard < 100; guard++)
+            while (true)
             {
-                var due = new List<Object>();
+                var due = new List<GameObject>();
                 pendingDestroys.RemoveAll(p =>
                 {
-                    if (!Object.Alive(p.obj)) return true;
+                    if (!Object.Alive(p.go)) return true;
                     if (p.due > Time.frameTime) return false;
-                    due.Add(p.obj);
+                    due.Add(p.go);
                     return true;
                 });
                 if (due.Count == 0) return;
-                foreach (Object o in due) DestroyNow(o);
+                foreach (GameObject go in due) DestroyNow(go);
             }
         }
 
         // Destroys, then pending scene loads one after the other (each followed by its destroys).
         internal static void Settle()
         {
-            for (int guard = 0; guard < 100; guard++)
-            {
-                ApplyDueDestroys();
-                if (!SceneManager.LoadNext()) return;
-            }
-            Debug.LogError("Too many scene loads in one frame");
+            do ApplyDueDestroys();
+            while (SceneManager.LoadNext());
         }
 
         static List<Behaviour> Behaviours()
@@ -215,7 +180,7 @@ namespace UnityEngine
         static void Pass(Msg msg)
         {
             foreach (Behaviour b in Behaviours())
-                if (b.Messages.method[(int)msg] != null && Running(b)) Call(b, msg);
+                if (b.Messages[(int)msg] != null && Running(b)) Call(b, msg);
         }
 
         internal static void Frame()
@@ -236,7 +201,6 @@ namespace UnityEngine
                     }
                     finally { Time.inFixed = false; }
                     Time.fixedT += Time.fdt;
-                    Scheduler.ResumeFixed();
                 }
             }
             StartPass();

@@ -21,9 +21,7 @@ namespace UnityEngine
         // Loads the named scene (build index 0 when null) at once, with the loads it asks for.
         public static void Start(string sceneNameOrNull)
         {
-            int index = sceneNameOrNull == null ? 0 : SceneManager.registered.FindIndex(r => r.name == sceneNameOrNull);
-            if (index < 0 || index >= SceneManager.registered.Count) throw new ArgumentException("Unknown scene: " + sceneNameOrNull);
-            SceneManager.Request(index);
+            SceneManager.Request(sceneNameOrNull == null ? 0 : SceneManager.IndexOf(sceneNameOrNull));
             Engine.Settle();
         }
 

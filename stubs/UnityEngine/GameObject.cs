@@ -15,12 +15,7 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, SceneManager.DefaultTarget()) { }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, SceneRec rec)
         {
             this.name = name;
@@ -31,9 +26,7 @@ namespace UnityEngine
             Engine.all.Add(this);
         }
 
-        public GameObject gameObject => this;
         public Transform transform => tr;
-        public Scene scene => new Scene(tr.root.gameObject.sceneRec);
         internal SceneRec RootRec => tr.root.gameObject.sceneRec;
 
         public bool activeSelf => active;
@@ -56,11 +49,9 @@ namespace UnityEngine
 
         public bool CompareTag(string t) => tag == t;
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component
         {
-            if (type == typeof(Transform)) return tr;
-            var c = (Component)Activator.CreateInstance(type, true);
+            var c = (T)Activator.CreateInstance(typeof(T), true);
             Attach(c);
             if (c is Behaviour b) Engine.SyncBehaviour(b);
             return c;
@@ -76,11 +67,6 @@ namespace UnityEngine
             foreach (Component c in comps) if (c is T t && !c.destroyed) return t;
             return default;
         }
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-            return null;
-        }
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
@@ -88,34 +74,32 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        // Self first, then the children depth first; inactive objects only when asked.
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        // Self first, then the active children depth first.
+        public T GetComponentInChildren<T>()
         {
-            var found = new List<T>();
-            Collect(this, includeInactive, found, true);
-            return found.Count > 0 ? found[0] : default;
+            T[] found = GetComponentsInChildren<T>();
+            return found.Length > 0 ? found[0] : default;
         }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>()
         {
             var found = new List<T>();
-            Collect(this, includeInactive, found, false);
+            Collect(this, found);
             return found.ToArray();
         }
-        static bool Collect<T>(GameObject go, bool inactive, List<T> found, bool first)
+        static void Collect<T>(GameObject go, List<T> found)
         {
-            if (!inactive && !go.activeInHierarchy) return false;
+            if (!go.activeInHierarchy) return;
             foreach (Component c in go.comps)
-                if (c is T t && !c.destroyed) { found.Add(t); if (first) return true; }
-            foreach (Transform child in go.tr.children.ToArray())
-                if (Collect(child.gameObject, inactive, found, first) && first) return true;
-            return false;
+                if (c is T t && !c.destroyed) found.Add(t);
+            foreach (Transform child in go.tr.children) Collect(child.gameObject, found);
         }
 
-        public T GetComponentInParent<T>(bool includeInactive = false)
+        // Self first, then the active parents.
+        public T GetComponentInParent<T>()
         {
             for (Transform t = tr; t != null; t = t.parentT)
             {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
+                if (!t.gameObject.activeInHierarchy) continue;
                 T c = t.gameObject.GetComponent<T>();
                 if (c != null) return c;
             }
@@ -135,13 +119,6 @@ namespace UnityEngine
             foreach (GameObject go in Engine.all)
                 if (go.tag == tag && Engine.Desired(go)) return go;
             return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in Engine.all)
-                if (go.tag == tag && Engine.Desired(go)) list.Add(go);
-            return list.ToArray();
         }
     }
 }

@@ -3,7 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    [Serializable]
     public struct GradientColorKey
     {
         public Color color;
@@ -11,7 +10,6 @@ namespace UnityEngine
         public GradientColorKey(Color col, float time) { color = col; this.time = time; }
     }
 
-    [Serializable]
     public struct GradientAlphaKey
     {
         public float alpha;
@@ -22,35 +20,17 @@ namespace UnityEngine
     [Serializable]
     public class Gradient
     {
-        GradientColorKey[] m_Color = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
-        GradientAlphaKey[] m_Alpha = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
+        GradientColorKey[] m_Color; // in time order
+        GradientAlphaKey[] m_Alpha;
 
-        public GradientColorKey[] colorKeys { get => (GradientColorKey[])m_Color.Clone(); set => m_Color = Sorted(value, k => k.time); }
-        public GradientAlphaKey[] alphaKeys { get => (GradientAlphaKey[])m_Alpha.Clone(); set => m_Alpha = Sorted(value, k => k.time); }
-
-        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { this.colorKeys = colorKeys; this.alphaKeys = alphaKeys; }
-
-        static T[] Sorted<T>(T[] keys, Func<T, float> time)
-        {
-            var a = keys == null ? new T[0] : (T[])keys.Clone();
-            Array.Sort(a, (p, q) => time(p).CompareTo(time(q)));
-            return a;
-        }
+        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { m_Color = colorKeys; m_Alpha = alphaKeys; }
 
         public Color Evaluate(float t)
         {
-            Color c = Color.white;
-            if (m_Color.Length > 0)
-            {
-                int i = Segment(m_Color.Length, k => m_Color[k].time, t, out float f);
-                c = Color.LerpUnclamped(m_Color[i].color, m_Color[Math.Min(i + 1, m_Color.Length - 1)].color, f);
-            }
-            c.a = 1f;
-            if (m_Alpha.Length > 0)
-            {
-                int i = Segment(m_Alpha.Length, k => m_Alpha[k].time, t, out float f);
-                c.a = Mathf.LerpUnclamped(m_Alpha[i].alpha, m_Alpha[Math.Min(i + 1, m_Alpha.Length - 1)].alpha, f);
-            }
+            int i = Segment(m_Color.Length, k => m_Color[k].time, t, out float f);
+            Color c = Color.LerpUnclamped(m_Color[i].color, m_Color[Math.Min(i + 1, m_Color.Length - 1)].color, f);
+            i = Segment(m_Alpha.Length, k => m_Alpha[k].time, t, out f);
+            c.a = Mathf.LerpUnclamped(m_Alpha[i].alpha, m_Alpha[Math.Min(i + 1, m_Alpha.Length - 1)].alpha, f);
             return c;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): mesh and trail renderers (a unit box; trail colours and time).
+// Stand-in for the Unity engine (UnityEngine): mesh and trail renderers (a unit box; trail colours).
 namespace UnityEngine
 {
     public class MeshRenderer : Renderer
@@ -10,8 +10,5 @@ namespace UnityEngine
     {
         public Color startColor { get; set; } = Color.white;
         public Color endColor { get; set; } = Color.white;
-        public float time { get; set; } = 5f;
-        public bool emitting { get; set; } = true;
-        public void Clear() { }
     }
 }

@@ -3,10 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public class Collider : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
+    public class Collider : Component { }
 
     public static class Physics
     {

@@ -8,11 +8,6 @@ namespace UnityEngine
     {
         public Collider2D collider { get; internal set; }
         public Vector2 point { get; internal set; }
-        public Vector2 normal { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody2D rigidbody => collider != null ? collider.attachedRigidbody : null;
-        public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
 
     public static class Physics2D
@@ -25,40 +20,32 @@ namespace UnityEngine
 
         static (int, int) Key(Collider2D a, Collider2D b) => a.id < b.id ? (a.id, b.id) : (b.id, a.id);
 
-        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2, bool ignore = true)
-        {
-            if (collider1 is null || collider2 is null) return;
-            if (ignore) ignored.Add(Key(collider1, collider2)); else ignored.Remove(Key(collider1, collider2));
-        }
+        public static void IgnoreCollision(Collider2D collider1, Collider2D collider2) => ignored.Add(Key(collider1, collider2));
 
         // Nearest box hit by the ray (slab test on x/y); boxes holding the origin are skipped.
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity)
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
         {
             var hit = new RaycastHit2D();
-            if (direction.sqrMagnitude == 0f) return hit;
             Vector2 d = direction.normalized;
             float best = distance;
             foreach (Box box in Boxes())
             {
                 if (origin.x >= box.x0 && origin.x <= box.x1 && origin.y >= box.y0 && origin.y <= box.y1) continue;
                 float tin = float.NegativeInfinity, tout = float.PositiveInfinity;
-                Vector2 n = Vector2.zero;
-                if (!Slab(origin.x, d.x, box.x0, box.x1, ref tin, ref tout, ref n, new Vector2(1, 0))) continue;
-                if (!Slab(origin.y, d.y, box.y0, box.y1, ref tin, ref tout, ref n, new Vector2(0, 1))) continue;
+                if (!Slab(origin.x, d.x, box.x0, box.x1, ref tin, ref tout) || !Slab(origin.y, d.y, box.y0, box.y1, ref tin, ref tout)) continue;
                 if (tin > tout || tin < 0f || tin > best) continue;
                 best = tin;
-                hit = new RaycastHit2D { collider = box.col, point = origin + d * tin, normal = n, distance = tin };
+                hit = new RaycastHit2D { collider = box.col, point = origin + d * tin };
             }
             return hit;
         }
 
-        static bool Slab(float o, float d, float lo, float hi, ref float tin, ref float tout, ref Vector2 n, Vector2 axis)
+        static bool Slab(float o, float d, float lo, float hi, ref float tin, ref float tout)
         {
             if (Math.Abs(d) < 1e-9f) return o >= lo && o <= hi;
             float t1 = (lo - o) / d, t2 = (hi - o) / d;
-            if (t1 > t2) (t1, t2) = (t2, t1);
-            if (t1 > tin) { tin = t1; n = d > 0 ? -axis : axis; }
-            tout = Math.Min(tout, t2);
+            tin = Math.Max(tin, Math.Min(t1, t2));
+            tout = Math.Min(tout, Math.Max(t1, t2));
             return true;
         }
 
@@ -83,13 +70,10 @@ namespace UnityEngine
         // One fixed step: move the bodies, then find the touching pairs and send Enter/Stay/Exit.
         internal static void Step(float dt)
         {
-            var bodies = new List<Rigidbody2D>();
             foreach (GameObject go in Engine.all)
                 if (Engine.Desired(go))
                     foreach (Component c in go.comps)
-                        if (c is Rigidbody2D rb && !rb.destroyed) bodies.Add(rb);
-            foreach (Rigidbody2D rb in bodies)
-                if (!rb.destroyed && Engine.Desired(rb.gameObject)) rb.Step(dt);
+                        if (c is Rigidbody2D rb && !rb.destroyed) rb.Step(dt);
 
             List<Box> boxes = Boxes();
             boxes.Sort((p, q) => p.x0 != q.x0 ? p.x0.CompareTo(q.x0) : p.col.id.CompareTo(q.col.id));
@@ -129,12 +113,12 @@ namespace UnityEngine
         static void Deliver(Collider2D mine, Collider2D other, Engine.Msg msg, bool trigger)
         {
             GameObject go = mine.gameObject;
-            if (!Engine.Desired(go) || other.gameObject is null) return;
+            if (!Engine.Desired(go)) return;
             object arg = null;
             foreach (Component comp in go.comps.ToArray())
             {
-                if (!(comp is MonoBehaviour mb) || mb.destroyed || mb.Messages.method[(int)msg] == null || !Engine.Desired(go)) continue;
-                arg ??= trigger ? other : (object)new Collision2D(other, mine);
+                if (!(comp is MonoBehaviour mb) || mb.destroyed || mb.Messages[(int)msg] == null || !Engine.Desired(go)) continue;
+                arg ??= trigger ? other : (object)new Collision2D(other);
                 Engine.Call(mb, msg, arg);
             }
         }

@@ -9,11 +9,8 @@ namespace UnityEngine
 
         public static void InitState(int seed) { rng = new System.Random(seed); }
 
-        // 0..1 inclusive of both ends, like Unity.
-        public static float value => (float)(rng.Next(0, 16777217) / 16777216.0);
-
-        // min inclusive, max inclusive; min > max gives a value between them.
-        public static float Range(float min, float max) => min + (max - min) * value;
+        // min inclusive, max inclusive (a value 0..1 inclusive of both ends, like Unity); min > max gives a value between them.
+        public static float Range(float min, float max) => min + (max - min) * (float)(rng.Next(0, 16777217) / 16777216.0);
 
         // min inclusive, max exclusive; min > max counts down from min (Unity: (max, min]).
         public static int Range(int min, int max)
@@ -21,15 +18,6 @@ namespace UnityEngine
             if (min < max) return min + (int)(rng.NextInt64((long)max - min));
             if (min > max) return min - (int)(rng.NextInt64((long)min - max));
             return min;
-        }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double a = rng.NextDouble() * Math.PI * 2, r = Math.Sqrt(rng.NextDouble());
-                return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r));
-            }
         }
 
         public static Vector3 onUnitSphere
@@ -40,7 +28,5 @@ namespace UnityEngine
                 return new Vector3((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r), (float)z);
             }
         }
-
-        public static Vector3 insideUnitSphere => onUnitSphere * (float)Math.Pow(rng.NextDouble(), 1.0 / 3.0);
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): Resources.Load of the assets the host registered.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,14 +7,8 @@ namespace UnityEngine
     {
         internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-        public static Object Load(string path) => Load(path, typeof(Object));
-        public static Object Load(string path, Type type)
-        {
-            if (path == null || !assets.TryGetValue(path, out Object a) || !a) return null;
-            if (type.IsInstanceOfType(a)) return a;
-            // A component type asked of a prefab: that prefab's component.
-            return a is GameObject g && typeof(Component).IsAssignableFrom(type) ? g.GetComponent(type) : null;
-        }
+        // A component type asked of a prefab gives that prefab's component.
+        public static T Load<T>(string path) where T : Object =>
+            assets.TryGetValue(path, out Object a) ? a as T ?? (a as GameObject)?.GetComponent<T>() : null;
     }
 }

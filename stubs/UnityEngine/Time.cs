@@ -6,7 +6,7 @@ namespace UnityEngine
     public static class Time
     {
         internal const float FrameLength = 1f / 60f;
-        internal static double frameTime, fixedT, unscaledT, realT;
+        internal static double frameTime, fixedT, unscaledT;
         internal static float dt, udt, scale = 1f, fdt = 0.02f;
         internal static int frames;
         internal static bool inFixed; // inside FixedUpdate / physics: deltaTime and time are the fixed ones, as in Unity
@@ -16,9 +16,8 @@ namespace UnityEngine
         public static float fixedDeltaTime { get => fdt; set => fdt = Math.Max(value, 0.0001f); }
         public static float fixedUnscaledDeltaTime => 0.02f;
         public static float time => (float)(inFixed ? fixedT : frameTime);
-        public static float fixedTime => (float)fixedT;
         public static float unscaledTime => (float)unscaledT;
-        public static float realtimeSinceStartup => (float)realT;
+        public static float realtimeSinceStartup => (float)unscaledT; // frames are the clock here
         public static float timeScale { get => scale; set => scale = Math.Max(0f, value); }
         public static int frameCount => frames;
 
@@ -29,12 +28,11 @@ namespace UnityEngine
             dt = udt * scale;
             frameTime += dt;
             unscaledT += udt;
-            realT += udt;
         }
 
         internal static void Reset()
         {
-            frameTime = fixedT = unscaledT = realT = 0;
+            frameTime = fixedT = unscaledT = 0;
             dt = udt = 0f;
             scale = 1f;
             fdt = 0.02f;

@@ -5,8 +5,6 @@ namespace UnityEngine
 {
     public class UnassignedReferenceException : SystemException
     {
-        public UnassignedReferenceException() { }
         public UnassignedReferenceException(string message) : base(message) { }
-        public UnassignedReferenceException(string message, Exception inner) : base(message, inner) { }
     }
 }
