@@ -71,4 +71,16 @@ public class OnlineTests
         string output = Play.More(Play.Lines("3*", "type LevelSelector Niveau_2", "show"));
         Assert.Contains("text HighscoreText: eve make 900 Points  / eve make 300 Points", output);
     }
+
+    [Fact]
+    public void ALoggedInPlayersScoreIsPostedAtGameOverThenListed()
+    {
+        Play.Run(null, Register("fay") + "\n" + Login("fay", "secret123") + "\n" + Play.Lines("click PlayButton", "66*"));
+        UnityEngine.Object.FindObjectOfType<GameController>().AddScore(450);
+        UnityEngine.Object.FindObjectOfType<PlayerStatistic>().GameOver();
+        Assert.Contains("text ResponseText: Score saved Successfully", Play.More(Play.Lines("185*", "show")));
+
+        string output = Play.Run(null, Play.Lines("", "type LevelSelector Niveau_1", "show"));
+        Assert.Contains("text HighscoreText: fay make 450 Points", output);
+    }
 }
