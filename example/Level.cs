@@ -138,7 +138,7 @@ public static class Level
         game.gameOverText = Kit.Text("GameOverText", canvas, "", 960, 640);
         game.deathByText = Kit.Text("DeathByText", canvas, "", 960, 580);
         game.responseText = Kit.Text("ResponseText", canvas, "", 960, 520);
-        game.gameOverTextes = new[] { "Game Over", "PiouPiou a perdu ses plumes" };
+        game.gameOverTextes = new[] { "Game Over", "Plus de plumes" };
         Button retry = Kit.Button("Retry", canvas, 960, 440, "Retry");
         retry.gameObject.tag = "GUI - Retry";
         game.level = LevelEnum.Level_1;

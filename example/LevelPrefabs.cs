@@ -200,13 +200,13 @@ public static class LevelPrefabs
 
     private static void MakePlayer()
     {
-        Player = Kit.Prefab("PiouPiou", "Player");
-        Kit.Art(Player, "pioupiou", 8, 8);
+        Player = Kit.Prefab("Ship", "Player");
+        Kit.Art(Player, "ship", 8, 8);
         Kit.Box(Player, 8, 8);
         Kit.Body(Player);
         Player.AddComponent<Animator>();
         PlayerController controller = Player.AddComponent<PlayerController>();
-        controller.shotSound = Kit.Clip("piou");
+        controller.shotSound = Kit.Clip("seed_shot");
         controller.hurtSounds = new[] { Kit.Clip("hurt1"), Kit.Clip("hurt2") };
         controller.happySounds = new[] { Kit.Clip("happy") };
         controller.attackSounds = new[] { Kit.Clip("attack") };
@@ -214,7 +214,7 @@ public static class LevelPrefabs
         controller.normalColor = Color.white;
         controller.colorCharged = Color.yellow;
         PlayerStatistic stats = Player.AddComponent<PlayerStatistic>();
-        stats.newName = "PiouPiou";
+        stats.newName = "Ship";
         stats.newTag = "Player";
         stats.lvl = 1;
         stats.hp = stats.currentHp = 100;
