@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>J8-J18: the level "Niveau 1" played from the main menu, then the rules those jobs rest on.</summary>
-public class LevelTests
+public class LevelTests : PlayTest
 {
     // ---- helpers ----
 

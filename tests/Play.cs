@@ -21,7 +21,7 @@ public static class Play
         SavingSystem.path = Application.persistentDataPath + "/options.piou";
     }
 
-    /// <summary>The stand-in API server shared by the tests (loopback, free port).</summary>
+    /// <summary>The stand-in API server of the running test (loopback, free port).</summary>
     public static string Api
     {
         get
@@ -30,10 +30,15 @@ public static class Play
             {
                 server = new ApiServer();
                 server.Start();
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => server.Stop();
             }
             return server.Url;
         }
+    }
+
+    public static void StopServer()
+    {
+        server?.Stop();
+        server = null;
     }
 
     /// <summary>Starts the game (at the scene named, or _preloadscene) and plays the script.</summary>
@@ -66,4 +71,10 @@ public static class Play
 
     /// <summary>Script lines: each repeated n frames.</summary>
     public static string Lines(params string[] lines) => string.Join("\n", lines);
+}
+
+/// <summary>Base of the test classes: the server a test started is stopped at its end.</summary>
+public abstract class PlayTest : IDisposable
+{
+    public void Dispose() => Play.StopServer();
 }

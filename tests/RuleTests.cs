@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>J20 helpers, and the rules of the game's managers that the jobs rest on.</summary>
-public class RuleTests
+public class RuleTests : PlayTest
 {
     [System.Serializable]
     public class Entry
