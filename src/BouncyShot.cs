@@ -64,9 +64,7 @@ public class BouncyShot : AbstractShot
         if (explosion != null)
         {
             GameObject exp = Instantiate(explosion, transform.position, transform.rotation);
-            ParticleSystem particles = explosion.GetComponentInChildren<ParticleSystem>();
-            if (particles != null)
-                Destroy(exp, particles.main.duration);
+            Destroy(exp, explosion.GetComponentInChildren<ParticleSystem>().main.duration);
         }
         Destroy(gameObject);
     }

@@ -15,8 +15,6 @@ public class BoundarySizeByScreen : MonoBehaviour
         BoxCollider2D box = GetComponent<BoxCollider2D>();
         box.isTrigger = true;
         Camera cam = Camera.main;
-        if (cam == null)
-            return;
 
         float depth = transform.position.z - cam.transform.position.z;
         Vector3 min = cam.ViewportToWorldPoint(new Vector3(0f, 0f, depth));

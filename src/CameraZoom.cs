@@ -13,18 +13,15 @@ public class CameraZoom : MonoBehaviour
     public float zoomedFieldOfView = 30f;
 
     private Camera cam;
-    private float normalFieldOfView = 60f;
+    private float normalFieldOfView;
     // Vrai tant que la caméra n'est pas revenue à la vue normale
     private bool zoomed;
 
     void Start()
     {
         cam = GetComponent<Camera>();
-        if (Targets == null || Targets.Length < 2)
-            Targets = new Vector3[2];
         Targets[0] = transform.position;
-        if (cam != null)
-            normalFieldOfView = cam.fieldOfView;
+        normalFieldOfView = cam.fieldOfView;
     }
 
     void Update()
@@ -40,18 +37,16 @@ public class CameraZoom : MonoBehaviour
         Vector3 position = transform.position;
         position.x += (target.x - position.x) * t;
         position.y += (target.y - position.y) * t;
-        if (cam != null)
-            cam.fieldOfView += (fov - cam.fieldOfView) * t;
+        cam.fieldOfView += (fov - cam.fieldOfView) * t;
         zoomed = true;
 
         // Revenue à la vue normale : on se cale dessus et on s'arrête
         if (!ZoomActive && Mathf.Abs(target.x - position.x) < 0.01f && Mathf.Abs(target.y - position.y) < 0.01f
-            && (cam == null || Mathf.Abs(fov - cam.fieldOfView) < 0.01f))
+            && Mathf.Abs(fov - cam.fieldOfView) < 0.01f)
         {
             position.x = target.x;
             position.y = target.y;
-            if (cam != null)
-                cam.fieldOfView = fov;
+            cam.fieldOfView = fov;
             zoomed = false;
         }
         transform.position = position;

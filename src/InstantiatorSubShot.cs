@@ -13,20 +13,13 @@ public class InstantiatorSubShot : MonoBehaviour
 
     public void SpreadChildrends()
     {
-        if (subShot == null || numberOfSubShots <= 0)
-            return;
-
         float step = 360f / numberOfSubShots;
         for (int i = 0; i < numberOfSubShots; i++)
         {
             // Chaque sous-tir part vers son transform.right, comme les tirs des armes
             GameObject shot = Instantiate(subShot, transform.position, Quaternion.Euler(0, 0, transform.eulerAngles.z + i * step));
-            AbstractShot abstractShot = shot.GetComponent<AbstractShot>();
-            if (abstractShot != null)
-            {
-                abstractShot.damage = damage;
-                abstractShot.speed = velocity;
-            }
+            shot.GetComponent<AbstractShot>().damage = damage;
+            shot.GetComponent<AbstractShot>().speed = velocity;
         }
     }
 }

@@ -37,18 +37,14 @@ public class MeteorManager : MonoBehaviour
     /// Instantiates a random meteor just off the right edge of the camera view, at a random height,
     /// at the player's depth.
     /// </summary>
-    public GameObject SpawnMeteor()
+    void SpawnMeteor()
     {
         Camera cam = Camera.main;
-        if (meteors == null || meteors.Length == 0 || cam == null)
-            return null;
-
-        GameController gameController = GetComponent<GameController>();
-        float z = gameController != null ? gameController.startPosition.z : transform.position.z;
+        float z = GetComponent<GameController>().startPosition.z;
         Vector3 position = cam.ViewportToWorldPoint(new Vector3(1f, Random.Range(minHeight, maxHeight), z - cam.transform.position.z));
         position.x += margin;
         position.z = z;
-        return Instantiate(meteors[Random.Range(0, meteors.Length)], position, Quaternion.identity);
+        Instantiate(meteors[Random.Range(0, meteors.Length)], position, Quaternion.identity);
     }
 
     public void IncreaseDifficulty()
@@ -56,7 +52,6 @@ public class MeteorManager : MonoBehaviour
         difficulty++;
         spawnDelay = Mathf.Max(minimumDelay, spawnDelay - delayStep);
 
-        string text = OptionManager.instance != null ? OptionManager.instance.Translation("global.increase_difficulty") : "global.increase_difficulty";
-        FloatingTextController.CreateFloatingScoreMax(Color.red, text, transform);
+        FloatingTextController.CreateFloatingScoreMax(Color.red, OptionManager.instance.Translation("global.increase_difficulty"), transform);
     }
 }
