@@ -42,6 +42,7 @@ public class CatEnemyScript : BaseEnemyScript
     public override void Start()
     {
         base.Start();
+        shootDuration = shootingTime;
     }
     /// <summary>
     /// On reaching the target point, it stops and picks a new point right away, so the wandering

@@ -44,9 +44,9 @@ public class LaserGun : GunScript
             }
 
         }
-        // Releasing the button while a beam exists, or being stunned, shrinks the beam and blocks
+        // Releasing the button while a beam exists, or being stunned, shrinks the beam once and blocks
         // new firing until EndLaser finishes.
-        if (!isPressed && start != null || stats.isStunt)
+        if (!isCoolingdown && (!isPressed && start != null || stats.isStunt))
         {
             animator.enabled = true;
             GetComponent<SpriteRenderer>().sprite = sprite;

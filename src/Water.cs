@@ -30,7 +30,7 @@ public class Water : MonoBehaviour
 
         if (other.tag == "FriendShot")
         {
-            GraineShotScript g_shot = other.GetComponent<GraineShotScript>();
+            AbstractShot g_shot = other.GetComponent<AbstractShot>();
             // diminue les dégat 
             g_shot.damage = Mathf.FloorToInt(g_shot.damage / 2);
         }

@@ -323,6 +323,26 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
+    public void EveryCatBurstLastsItsShootingTime()
+    {
+        Fly("260*");
+        // Two bursts of 0.1 s, one shot a physics step.
+        Assert.Equal(10, Object.FindObjectOfType<CatEnemyScript>().cloneShots.Count);
+    }
+
+    [Fact]
+    public void WaterHalvesTheDamageOfEveryFriendShot()
+    {
+        Fly("80*a");
+        Give(LevelPrefabs.Shotgun);
+        string output = Play.More(Play.Lines("60*", "j"));
+        BouncyShot shot = Object.FindObjectOfType<BouncyShot>();
+        output += Play.More("2*");
+        Assert.DoesNotContain("Exception", output.Substring(output.IndexOf("== frame")));
+        Assert.Equal(1, shot.damage);
+    }
+
+    [Fact]
     public void EachHiddenDifficultyPointsStepsTheMeteorsUpOnce()
     {
         Fly("");
@@ -350,5 +370,18 @@ public class LevelTests : PlayTest
         Give(LevelPrefabs.LaserRifle);
         Play.More("j");
         Assert.Equal(Target.hp - 1, Target.currentHp);
+    }
+
+    [Fact]
+    public void ALaserReleaseEndsTheBeamOnceSoTheNextBeamIsWholeAndGoes()
+    {
+        Fly("");
+        Give(LevelPrefabs.LaserRifle);
+        string[] shows = Shows(Play.More(Play.Lines("j", "70*", "j show", "70*", "show")));
+        Assert.Contains("sprite LaserStart(Clone)", shows[0]);
+        Assert.Contains("sprite LaserMiddle(Clone)", shows[0]);
+        Assert.Contains("sprite LaserEnd(Clone)", shows[0]);
+        Assert.DoesNotContain("sprite LaserEnd(Clone)", shows[1]);
+        Assert.DoesNotContain("sprite LaserMiddle(Clone)", shows[1]);
     }
 }
