@@ -6,8 +6,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Scene 2, the level "Niveau 1": camera, HUD, pause menu, dialogue, the game controller and its player,
-/// then the world at depth 100 (player at (0,0), a meteor to shoot at (50,0), the crate at (25,30), a
-/// pop-up sign at (0,30), water at (-45,-5), a cat at (75,40), a drone at (80,-30)) and the scenery.
+/// then the world at depth 100 (player at (0,0), a meteor to shoot at (50,0), crates at (25,30) and
+/// (-25,30), a pop-up sign at (0,30), water at (-45,-5), a cat at (75,40), a drone at (80,-30)) and the
+/// scenery.
 /// </summary>
 public static class Level
 {
@@ -186,20 +187,9 @@ public static class Level
         Object.Instantiate(LevelPrefabs.Cat, new Vector3(75, 40, Depth), Quaternion.identity).name = "Cat";
         Object.Instantiate(LevelPrefabs.Drone, new Vector3(80, -30, Depth), Quaternion.identity).name = "Drone";
 
-        GameObject crate = Kit.Obj("WeaponCrate", null, 25, 30, Depth);
-        Kit.Art(crate, "crate", 6, 6);
-        Kit.Box(crate, 6, 6, true);
-        WeaponFactory factory = crate.AddComponent<WeaponFactory>();
-        factory.weapons = LevelPrefabs.Weapons;
-        factory.shots = new[] { LevelPrefabs.Seed, LevelPrefabs.Bouncy, LevelPrefabs.Rocket };
-        factory.explosion = LevelPrefabs.Boom;
-        factory.disolve = Shader.Find("Shader Graphs/Dissolve");
-        factory.normalColor = new Color32(255, 255, 255, 255);
-        factory.rareColor = new Color32(0, 112, 221, 255);
-        factory.ultraColor = new Color32(163, 53, 238, 255);
-        factory.fuckingColor = new Color32(255, 128, 0, 255);
-        factory.fuckingSound = Kit.Clip("legendary_drop");
-        factory.outlineThickness = 2;
+        // Two crates: a second weapon can be taken, swapped, or held in the other hand.
+        Crate("WeaponCrate", 25, 30);
+        Crate("WeaponCrate2", -25, 30);
 
         GameObject sign = Kit.Obj("PopSign", null, 0, 30, Depth);
         Kit.Art(sign, "sign", 4, 4);
@@ -213,6 +203,25 @@ public static class Level
         Kit.Art(water, "water", 30, 30);
         Kit.Box(water, 30, 30, true);
         water.AddComponent<Water>().viscosity = 2;
+    }
+
+    /// <summary>A weapon crate: it drops one of the nine weapons with a rarity from luck.</summary>
+    private static void Crate(string name, float x, float y)
+    {
+        GameObject crate = Kit.Obj(name, null, x, y, Depth);
+        Kit.Art(crate, "crate", 6, 6);
+        Kit.Box(crate, 6, 6, true);
+        WeaponFactory factory = crate.AddComponent<WeaponFactory>();
+        factory.weapons = LevelPrefabs.Weapons;
+        factory.shots = new[] { LevelPrefabs.Seed, LevelPrefabs.Bouncy, LevelPrefabs.Rocket };
+        factory.explosion = LevelPrefabs.Boom;
+        factory.disolve = Shader.Find("Shader Graphs/Dissolve");
+        factory.normalColor = new Color32(255, 255, 255, 255);
+        factory.rareColor = new Color32(0, 112, 221, 255);
+        factory.ultraColor = new Color32(163, 53, 238, 255);
+        factory.fuckingColor = new Color32(255, 128, 0, 255);
+        factory.fuckingSound = Kit.Clip("legendary_drop");
+        factory.outlineThickness = 2;
     }
 
     private static void Scenery()

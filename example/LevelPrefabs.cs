@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class LevelPrefabs
 {
-    public static GameObject Player, Seed, ChargedSeed, Punch, Bouncy, Rocket, EnemyShot, LaserBeam;
+    public static GameObject Player, Seed, ChargedSeed, Punch, Bouncy, Rocket, EnemyShot, DroneShot, LaserBeam;
     public static GameObject Meteor, Debris, Cat, Drone, Bonus, Boom, Spark, Smoke, PlayerBlast, RocketBlast;
     public static GameObject Shotgun, Mitraillette, RocketLauncher, LaserRifle, OraFist, Sabre, DashFlame, MagicDash, Charger;
     public static GameObject[] Weapons;
@@ -41,16 +41,9 @@ public static class LevelPrefabs
         sub.subShot = Seed;
         sub.numberOfSubShots = 6;
         Rocket = rocket.gameObject;
-        ShootMover enemyShot = Shot<ShootMover>("EnemyShot", "Shot", 2, 1, 10, 30, "shot.basic");
-        enemyShot.isEnemy = true;
-        // A small box: a burst's shots follow each other closely and must not touch.
-        enemyShot.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
-        enemyShot.gameObject.AddComponent<TrailRenderer>();
-        enemyShot.gameObject.AddComponent<Light2D>();
-        enemyShot.lightColor = Colors(Color.yellow, Color.red);
-        enemyShot.explosion = Spark;
-        enemyShot.soundExplosion = Kit.Clip("shot_hit");
-        EnemyShot = enemyShot.gameObject;
+        EnemyShot = EnemyBolt("EnemyShot", 10);
+        // The drone's shots hit hard enough for the ship's lethal-hit protection (more than a quarter of its hp).
+        DroneShot = EnemyBolt("DroneShot", 50);
 
         Bonus = Kit.Prefab("Bonus", "Bonus");
         Kit.Art(Bonus, "bonus", 3, 3);
@@ -98,7 +91,7 @@ public static class LevelPrefabs
         drone.pattern = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1), new Keyframe(3, -1), new Keyframe(4, 0));
         drone.pattern.postWrapMode = WrapMode.Loop;
         drone.nextFire = 1.5f;
-        drone.shot = EnemyShot;
+        drone.shot = DroneShot;
         drone.shotSpeed = 30;
         drone.shotSound = Kit.Clip("drone_shot");
         Spawn(drone.gameObject, -5, 0, 180);
@@ -334,6 +327,21 @@ public static class LevelPrefabs
         shot.speed = speed;
         shot.description = description;
         return shot;
+    }
+
+    /// <summary>An enemy shot whose colour, trail and light follow its speed.</summary>
+    private static GameObject EnemyBolt(string name, int damage)
+    {
+        ShootMover enemyShot = Shot<ShootMover>(name, "Shot", 2, 1, damage, 30, "shot.basic");
+        enemyShot.isEnemy = true;
+        // A small box: a burst's shots follow each other closely and must not touch.
+        enemyShot.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+        enemyShot.gameObject.AddComponent<TrailRenderer>();
+        enemyShot.gameObject.AddComponent<Light2D>();
+        enemyShot.lightColor = Colors(Color.yellow, Color.red);
+        enemyShot.explosion = Spark;
+        enemyShot.soundExplosion = Kit.Clip("shot_hit");
+        return enemyShot.gameObject;
     }
 
     private static T Graine<T>(string name, float size, int damage, float speed, string description) where T : GraineShotScript

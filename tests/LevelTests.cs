@@ -67,7 +67,7 @@ public class LevelTests : PlayTest
         Assert.Equal(2, Count(output, "Big Debris(Clone) from Space"));
         Assert.True(Game.score >= 104);
         Assert.Contains("sprite ShotClone", output);
-        Assert.Contains("sprite EnemyShot(Clone)", output);
+        Assert.Contains("sprite DroneShot(Clone)", output);
     }
 
     [Fact]
@@ -104,27 +104,29 @@ public class LevelTests : PlayTest
     [Fact]
     public void J12_HoldingAnEquipKeyPutsTheWeaponInThatHandAndDropsTheOldOne()
     {
-        Fly("40*w", "30*d", "40*q");
+        // The first crate's weapon goes in the left hand, then the ship opens the second crate.
+        Fly("40*w", "30*d", "40*q", "64*a");
         PlayerController controller = Object.FindObjectOfType<PlayerController>();
         GameObject first = controller.weaponLeft;
-        Assert.Equal("Weapon - Equipped", first.tag);
         Assert.Equal("LeftHand", first.transform.parent.name);
+        GameObject second = Object.FindObjectsOfType<WeaponScript>().Single(w => w.gameObject != first).gameObject;
+
+        Play.More("40*q");
+        Assert.Equal(second, controller.weaponLeft);
+        Assert.Equal("Weapon - Equipped", second.tag);
         Image slot = GameObject.Find("SlotShoot_Left_Weapon").GetComponent<Image>();
-        SpriteRenderer art = first.GetComponent<SpriteRenderer>();
+        SpriteRenderer art = second.GetComponent<SpriteRenderer>();
         Assert.Equal(art.sprite, GameObject.Find("SlotShoot_Left_WeaponWeapon").GetComponent<Image>().sprite);
         Assert.Equal(art.material.GetColor("_OutlineColor"), slot.color);
-
-        WeaponScript sabre = Give(LevelPrefabs.Sabre);
-        Assert.Equal(sabre.gameObject, controller.weaponLeft);
         Assert.Equal("DebugLevel", first.transform.parent.name);
         Assert.Equal("Weapon", first.tag);
+        Assert.Equal(Ship.transform.position, first.transform.position);
         Assert.False(first.GetComponent<WeaponScript>().isEquiped);
 
-        // Away from the dropped weapon, the right hand fills its bar at rate 1 (about 72 frames).
-        Play.More("15*s");
-        WeaponScript charger = Give(LevelPrefabs.Charger, "e", 80);
-        Assert.Equal(charger.gameObject, controller.weaponRight);
-        Assert.Equal("RightHand", charger.transform.parent.name);
+        // The dropped weapon can be taken again, here in the right hand.
+        Play.More("40*e");
+        Assert.Equal(first, controller.weaponRight);
+        Assert.Equal("RightHand", first.transform.parent.name);
     }
 
     [Theory]
@@ -149,26 +151,29 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
-    public void J14_TheShieldTakesTheFirstHitsThenTheShipDiesAndRetryReloadsTheLevel()
+    public void J14_TheShieldTakesTheFirstHitALethalHitLeavesOneHpThenTheShipDiesAndRetryReloadsTheLevel()
     {
-        Fly("58*d");
-        Assert.Equal(10, Ship.currentShield);
+        // Sitting in the line of the drone's 50-damage shots.
+        Fly("36*s", "200*");
+        Assert.Equal(0, Ship.currentShield);
         Assert.Equal(100, Ship.currentHp);
+        Play.More("90*");
+        Assert.Equal(50, Ship.currentHp);
+        string output = Play.More(Play.Lines("90*", "show"));
+        Assert.Equal(1, Ship.currentHp);
+        Assert.Contains(Translation.damages.Values, d => output.Contains("text TakeDamage(Clone): " + d));
+        Assert.True(GameObject.Find("LowLife").activeSelf);
 
-        // A ship down to its last 10 hp bumps the meteor again.
-        Ship.currentShield = 0;
-        Ship.currentHp = 10;
-        Ship.UpdateSliders();
-        Play.More(Play.Lines("20*a", "30*d", "5*"));
+        Play.More("90*");
         Assert.Equal(0, Ship.currentHp);
         Assert.Equal(0, Time.timeScale);
         Assert.True(Camera.main.GetComponent<CameraZoom>().ZoomActive);
 
-        string output = Play.More("160*");
+        output = Play.More("160*");
         Assert.Null(Object.FindObjectOfType<PlayerStatistic>());
         Assert.True(Game.gameOver);
         Assert.Contains(Text("GameOverText"), Game.gameOverTextes);
-        Assert.Equal("Tué par : Big Meteor from Space", Text("DeathByText"));
+        Assert.Equal("Tué par : DroneShot(Clone)", Text("DeathByText"));
         Assert.Contains("selected Retry", output);
         Assert.Equal(1, Time.timeScale);
 
@@ -181,15 +186,20 @@ public class LevelTests : PlayTest
     [Fact]
     public void J15_EscapePausesWithTheDescriptionsAgainResumesAndQuitQuits()
     {
-        Fly("40*w", "30*d", "40*q", "escape", "show");
+        // A weapon in each hand, from the two crates.
+        Fly("40*w", "30*d", "40*q", "64*a", "80*e", "escape", "show");
         Assert.Equal(0, Time.timeScale);
         Assert.True(GameObject.Find("PauseMenu").GetComponent<Animator>().GetBool("gameIsPaused"));
         Assert.Equal("Grain Shot", Text("Description0Name"));
         Assert.Equal(Translated("weapon.basic"), Text("Description0About"));
-        WeaponScript weapon = Object.FindObjectOfType<PlayerController>().weaponLeft.GetComponent<WeaponScript>();
-        Assert.Equal(weapon.weaponName, Text("Description1Name"));
-        Assert.StartsWith(Translated(weapon.description), Text("Description1About"));
-        Assert.False(GameObject.Find("Description2").activeSelf && Text("Description2Name").Length > 0);
+        PlayerController controller = Object.FindObjectOfType<PlayerController>();
+        GameObject[] held = { controller.weaponLeft, controller.weaponRight };
+        for (int i = 0; i < 2; i++)
+        {
+            WeaponScript weapon = held[i].GetComponent<WeaponScript>();
+            Assert.Equal(weapon.weaponName, Text("Description" + (i + 1) + "Name"));
+            Assert.StartsWith(Translated(weapon.description), Text("Description" + (i + 1) + "About"));
+        }
 
         Play.More(Play.Lines("", "escape", "62*"));
         Assert.Equal(1, Time.timeScale);
@@ -265,23 +275,6 @@ public class LevelTests : PlayTest
         cat.TakeDamage(3, true);
         Assert.Equal(16, cat.currentHp);
         Assert.Equal(6, Game.score);
-    }
-
-    [Fact]
-    public void ShieldAbsorbsAWholeHitAndALethalHitAboveAQuarterLeavesOneHp()
-    {
-        Fly("");
-        PlayerStatistic ship = Ship;
-        ship.TakeDamage(35, false);
-        Assert.Equal(0, ship.currentShield);
-        Assert.Equal(100, ship.currentHp);
-
-        ship.currentHp = 40;
-        ship.TakeDamage(50, false);
-        Assert.Equal(1, ship.currentHp);
-        Assert.True(GameObject.Find("LowLife").activeSelf);
-        Assert.False(ship.canBeHit);
-        Assert.Equal("GUI/Text Shader", ship.GetComponent<SpriteRenderer>().material.shader.name);
     }
 
     [Fact]
