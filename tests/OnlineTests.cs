@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -73,14 +74,20 @@ public class OnlineTests : PlayTest
     }
 
     [Fact]
-    public void ALoggedInPlayersScoreIsPostedAtGameOverThenListed()
+    public void TheScorePostedAtGameOverAndTheAccountAreStillThereAtTheNextStart()
     {
-        Play.Run(null, Register("fay") + "\n" + Login("fay", "secret123") + "\n" + Play.Lines("click PlayButton", "66*"));
+        Play.ServerFile = Path.Combine(Directory.CreateTempSubdirectory().FullName, "api-server.json");
+        Play.Run(null, Register("fay") + "\n" + Play.Lines("click RememberMeToggle") + "\n" + Login("fay", "secret123")
+            + "\n" + Play.Lines("click SaveButton", "5*", "click PlayButton", "66*"));
         UnityEngine.Object.FindObjectOfType<GameController>().AddScore(450);
         UnityEngine.Object.FindObjectOfType<PlayerStatistic>().GameOver();
         Assert.Contains("text ResponseText: Score saved Successfully", Play.More(Play.Lines("185*", "show")));
 
-        string output = Play.Run(null, Play.Lines("", "type LevelSelector Niveau_1", "show"));
-        Assert.Contains("text HighscoreText: fay make 450 Points", output);
+        // A new start of the game and of its server, on the same file.
+        Play.StopServer();
+        string[] shows = Play.Run(null, Play.Lines("3*", "type LevelSelector Niveau_1", "show", "type LevelSelector Niveau_2", "show"), keepOptions: true).Split("== frame");
+        Assert.Contains("text ResponseText: Connected !", shows[1]);
+        Assert.Contains("text HighscoreText: fay make 450 Points", shows[1]);
+        Assert.DoesNotContain("HighscoreText:", shows[2]);
     }
 }

@@ -14,6 +14,9 @@ public static class Play
 {
     private static ApiServer server;
 
+    /// <summary>The file where the next server keeps its data (a test's own), or null for memory only.</summary>
+    public static string ServerFile;
+
     static Play()
     {
         // Options are saved in a folder of this test run only.
@@ -28,7 +31,7 @@ public static class Play
         {
             if (server == null)
             {
-                server = new ApiServer();
+                server = new ApiServer(ServerFile);
                 server.Start();
             }
             return server.Url;
@@ -73,8 +76,12 @@ public static class Play
     public static string Lines(params string[] lines) => string.Join("\n", lines);
 }
 
-/// <summary>Base of the test classes: the server a test started is stopped at its end.</summary>
+/// <summary>Base of the test classes: the server a test started is stopped at its end, and its file forgotten.</summary>
 public abstract class PlayTest : IDisposable
 {
-    public void Dispose() => Play.StopServer();
+    public void Dispose()
+    {
+        Play.StopServer();
+        Play.ServerFile = null;
+    }
 }

@@ -1,6 +1,7 @@
-// Stand-in for the game's web API server: in memory, loopback only.
+// Stand-in for the game's web API server: in memory, kept in a JSON file when one is given, loopback only.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -10,24 +11,39 @@ using System.Threading.Tasks;
 
 namespace StandInServer
 {
-    // Users, tokens and scores live in memory; errors are Symfony-style {type,title,detail,violations}.
+    // Users, tokens and scores live in memory, read from the file (if any) at start and written to it after
+    // each change; errors are Symfony-style {type,title,detail,violations}.
     public class ApiServer : IDisposable
     {
         const string ErrorType = "https://tools.ietf.org/html/rfc2616#section-10";
+        static readonly JsonSerializerOptions FileFormat = new JsonSerializerOptions { IncludeFields = true, WriteIndented = true };
 
         class UserRecord { public int Id; public string Uuid, Username, Email, Password; }
-        class ScoreRecord { public int Score; public UserRecord User; public string LevelName, GameVersion; }
+        class ScoreRecord { public int Score, UserId; public string LevelName, GameVersion; }
+        // What the file holds: the users with their passwords, the scores, and the tokens given (token -> user id).
+        class Data
+        {
+            public List<UserRecord> Users = new List<UserRecord>();
+            public List<ScoreRecord> Scores = new List<ScoreRecord>();
+            public Dictionary<string, int> Tokens = new Dictionary<string, int>();
+        }
 
-        readonly List<UserRecord> users = new List<UserRecord>();
-        readonly List<ScoreRecord> scores = new List<ScoreRecord>();
-        readonly Dictionary<string, UserRecord> tokens = new Dictionary<string, UserRecord>();
+        Data data = new Data();
+        readonly string file;
         readonly HttpListener listener = new HttpListener();
 
         public string Url { get; private set; }
 
+        // file: where the server keeps its data between starts; null keeps it in memory only.
+        public ApiServer(string file = null)
+        {
+            this.file = file;
+        }
+
         // Listens on http://127.0.0.1:PORT/ (a free port) and answers one request at a time on a background loop.
         public void Start()
         {
+            if (file != null && File.Exists(file)) data = JsonSerializer.Deserialize<Data>(File.ReadAllText(file), FileFormat);
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -52,38 +68,41 @@ namespace StandInServer
             if ((route == "GET /api/users" || route == "POST /api/scores") && !Authorized(context)) return;
             if (route == "POST /api/users")
             {
-                if (users.Any(u => u.Username == username)) { Reply(context, 422, Violation("username", "This value is already used.")); return; }
-                UserRecord user = new UserRecord { Id = users.Count + 1, Uuid = Guid.NewGuid().ToString(), Username = username, Email = Text(body, "email"), Password = Text(body, "password") };
-                users.Add(user);
+                if (data.Users.Any(u => u.Username == username)) { Reply(context, 422, Violation("username", "This value is already used.")); return; }
+                UserRecord user = new UserRecord { Id = data.Users.Count + 1, Uuid = Guid.NewGuid().ToString(), Username = username, Email = Text(body, "email"), Password = Text(body, "password") };
+                data.Users.Add(user);
+                Save();
                 Reply(context, 201, UserJson(user));
             }
             else if (route == "POST /authentication_token")
             {
-                UserRecord user = users.FirstOrDefault(u => u.Username == username && u.Password == Text(body, "password"));
+                UserRecord user = data.Users.FirstOrDefault(u => u.Username == username && u.Password == Text(body, "password"));
                 if (user == null) { Reply(context, 401, Error("Unauthorized", "Invalid credentials.")); return; }
                 string token = Guid.NewGuid().ToString("N") + Guid.NewGuid().ToString("N");
-                tokens[token] = user;
+                data.Tokens[token] = user.Id;
+                Save();
                 Reply(context, 200, new { token });
             }
             else if (route == "GET /api/users")
             {
                 string name = request.QueryString["username"];
-                Reply(context, 200, users.Where(u => u.Username == name).Select(UserJson).ToArray());
+                Reply(context, 200, data.Users.Where(u => u.Username == name).Select(UserJson).ToArray());
             }
             else if (route == "POST /api/scores")
             {
                 ScoreRecord score = new ScoreRecord
                 {
-                    Score = body.GetProperty("score").GetInt32(), User = users.First(u => "/api/users/" + u.Id == Text(body, "user")),
+                    Score = body.GetProperty("score").GetInt32(), UserId = data.Users.First(u => "/api/users/" + u.Id == Text(body, "user")).Id,
                     LevelName = Text(body, "levelName"), GameVersion = Text(body, "gameVersion")
                 };
-                scores.Add(score);
+                data.Scores.Add(score);
+                Save();
                 Reply(context, 201, ScoreJson(score));
             }
             else if (route == "GET /api/scores")
             {
                 string level = request.QueryString["levelName"];
-                Reply(context, 200, scores.Where(s => s.LevelName == level).OrderByDescending(s => s.Score).Select(ScoreJson).ToArray());
+                Reply(context, 200, data.Scores.Where(s => s.LevelName == level).OrderByDescending(s => s.Score).Select(ScoreJson).ToArray());
             }
         }
 
@@ -91,9 +110,14 @@ namespace StandInServer
         bool Authorized(HttpListenerContext context)
         {
             string token = context.Request.Headers["Authorization"]?.Replace("Bearer ", "");
-            if (token != null && tokens.ContainsKey(token)) return true;
+            if (token != null && data.Tokens.ContainsKey(token)) return true;
             Reply(context, 401, Error("Unauthorized", "JWT Token not found"));
             return false;
+        }
+
+        void Save()
+        {
+            if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(data, FileFormat));
         }
 
         static string Text(JsonElement body, string name) =>
@@ -101,8 +125,8 @@ namespace StandInServer
 
         static object UserJson(UserRecord u) => new { id = u.Id, uuid = u.Uuid, username = u.Username, email = u.Email, roles = new[] { "ROLE_USER" } };
 
-        static object ScoreJson(ScoreRecord s) =>
-            new { score = s.Score, user = UserJson(s.User), userUri = "/api/users/" + s.User.Id, levelName = s.LevelName, gameVersion = s.GameVersion };
+        object ScoreJson(ScoreRecord s) =>
+            new { score = s.Score, user = UserJson(data.Users.First(u => u.Id == s.UserId)), userUri = "/api/users/" + s.UserId, levelName = s.LevelName, gameVersion = s.GameVersion };
 
         static object Error(string title, string detail) => new { type = ErrorType, title, detail, violations = new object[0] };
 
