@@ -61,10 +61,10 @@ public class MainMenuOnline : AbstractOnlineMonobehaviour
 
         options = OptionManager.instance;
 
-        if (options.rememberMe && options.pseudo != null && options.password != null) {
+        if (options.rememberMe && options.pseudo != null && options.token != null) {
             password.text = options.password;
             login.text = options.pseudo;
-            onlineManager.requestToken(this, options.pseudo, options.password);
+            onlineManager.requestToken(this, options.pseudo, null, options.token);
         }
 
     }   
@@ -73,7 +73,6 @@ public class MainMenuOnline : AbstractOnlineMonobehaviour
 
         onlineManager.requestToken(this, login.text, password.text);
         if (options.rememberMe) {
-            options.password = password.text;
             options.pseudo = login.text;
         }
 

@@ -31,9 +31,10 @@ public class OnlineManager : MonoBehaviour
         public string token;
     }
 
-    public void requestToken(AbstractOnlineMonobehaviour caller, string username, string password)
+    // A remembered token skips the credentials
+    public void requestToken(AbstractOnlineMonobehaviour caller, string username, string password, string token = null)
     {
-        StartCoroutine(RequestTokenRoutine(caller, username, password));
+        StartCoroutine(RequestTokenRoutine(caller, username, password, token));
     }
 
     public void PostRegisterationDatas(AbstractOnlineMonobehaviour caller, string username, string password, string email)
@@ -75,21 +76,25 @@ public class OnlineManager : MonoBehaviour
         request.Dispose();
     }
 
-    IEnumerator RequestTokenRoutine(AbstractOnlineMonobehaviour caller, string username, string password)
+    IEnumerator RequestTokenRoutine(AbstractOnlineMonobehaviour caller, string username, string password, string token)
     {
-        Credentials credentials = new Credentials();
-        credentials.username = username;
-        credentials.password = password;
-        UnityWebRequest request = NewRequest("POST", "/authentication_token", credentials, null);
-        yield return request.SendWebRequest();
-        if (request.result != UnityWebRequest.Result.Success)
+        UnityWebRequest request;
+        if (token == null)
         {
-            RespondError(caller, request);
+            Credentials credentials = new Credentials();
+            credentials.username = username;
+            credentials.password = password;
+            request = NewRequest("POST", "/authentication_token", credentials, null);
+            yield return request.SendWebRequest();
+            if (request.result != UnityWebRequest.Result.Success)
+            {
+                RespondError(caller, request);
+                request.Dispose();
+                yield break;
+            }
+            token = JsonUtility.FromJson<TokenResponse>(request.downloadHandler.text).token;
             request.Dispose();
-            yield break;
         }
-        string token = JsonUtility.FromJson<TokenResponse>(request.downloadHandler.text).token;
-        request.Dispose();
 
         // The token gives access to the account's datas (id, uuid, roles)
         request = NewRequest("GET", "/api/users?username=" + Uri.EscapeDataString(username), null, token);
@@ -114,6 +119,11 @@ public class OnlineManager : MonoBehaviour
         }
         user.username = username;
         user.token = token;
+        // "Se souvenir de moi" garde le jeton, jamais le mot de passe
+        if (OptionManager.instance.rememberMe)
+        {
+            OptionManager.instance.token = token;
+        }
         Respond(caller, OptionManager.instance.Translation("loggedIn"), Color.green);
     }
 

@@ -15,6 +15,7 @@ public class OptionManager : MonoBehaviour
     public bool rememberMe;
     public string pseudo;
     public string password;
+    public string token;
 
     private Translation translation;
 
@@ -46,6 +47,7 @@ public class OptionManager : MonoBehaviour
             effectVHS = data.effectVHS;
             pseudo = data.pseudo;
             password = data.password;
+            token = data.token;
             rememberMe = !string.IsNullOrEmpty(data.pseudo);
         }
     }
@@ -86,7 +88,7 @@ public class OptionManager : MonoBehaviour
         effectVHS = on;
     }
 
-    // Décocher oublie aussi l'identifiant et le mot de passe
+    // Décocher oublie aussi l'identifiant, le mot de passe et le jeton
     public void ChangeRememberMe(bool on)
     {
         rememberMe = on;
@@ -94,6 +96,7 @@ public class OptionManager : MonoBehaviour
         {
             pseudo = null;
             password = null;
+            token = null;
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using UnityEngine;
 
 /// <summary>
@@ -11,10 +12,13 @@ public class PlayerOptionsData
     public ControllerChoice controller;
     public string pseudo;
     public string password;
+    [OptionalField]
+    public string token;
     public bool effectVHS;
 
     /// <summary>
-    /// Copies the five option fields from the given manager; a null argument throws.
+    /// Copies the five option fields from the given manager, the login's token and not its password
+    /// (left empty, read only from older files); a null argument throws.
     /// </summary>
     public PlayerOptionsData(OptionManager options)
     {
@@ -22,6 +26,6 @@ public class PlayerOptionsData
         controller = options.controller;
         effectVHS = options.effectVHS;
         pseudo = options.pseudo;
-        password = options.password;
+        token = options.token;
     }
 }

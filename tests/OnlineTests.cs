@@ -33,6 +33,7 @@ public class OnlineTests : PlayTest
             + "\n" + Play.Lines("click SaveButton", "5*"));
         Assert.Contains("input LoginField: bob", output.Split("== frame").Last());
         Assert.Contains("text ResponseText: Connected !", output.Split("== frame").Last());
+        Assert.DoesNotContain("secret123", File.ReadAllText(SavingSystem.path));
     }
 
     [Theory]
