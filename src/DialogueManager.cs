@@ -45,7 +45,8 @@ public class DialogueManager : AbstractMonobehaviour
         dialogueAnimator = dialogueInstance.GetComponent<Animator>();
 
         // initDialogueCount counts the dialogues shown so far and doubles as the index of the next
-        // one.
+        // one; each launch starts it again.
+        initDialogueCount = 0;
         dialogueCount = data.dialogues.Length;
 
         dialogues = data.dialogues;
@@ -119,8 +120,13 @@ public class DialogueManager : AbstractMonobehaviour
     {
         dialogueAnimator.SetBool("closeDialogue", true);
         EventSystem.current.SetSelectedGameObject(GameObject.FindWithTag("button.main.autofocus"));
-        // Destruction waits one clip length so the close animation can play.
-        Destroy(dialogueInstance.gameObject, dialogueAnimator.GetCurrentAnimatorClipInfo(0).Length);
+        // Destruction waits the current state's length so the close animation can play.
+        Destroy(dialogueInstance.gameObject, dialogueAnimator.GetCurrentAnimatorStateInfo(0).length);
+    }
+
+    public void OnDestroy()
+    {
+        SpacePiouPiouEvents.dialogueLaunch.RemoveListener(StartDialogue);
     }
 
     public void Update()

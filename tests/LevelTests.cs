@@ -224,6 +224,14 @@ public class LevelTests : PlayTest
         Assert.Contains("closeDialogue", shows[3]);
         Assert.Contains("selected WeaponSlots", shows[3]);
         Assert.Null(GameObject.Find("DialogueBox(Clone)"));
+
+        // A second dialogue, launched later, steps through its own sentences.
+        DialogueContainer second = new GameObject("SecondDialogue").AddComponent<DialogueContainer>();
+        second.dialogues = new[] { new Dialogue { name = "Space Cat", sentencesDictionnaryKey = new[] { "weapon.basic" } } };
+        string end = Play.More(Play.Lines("show", "enter", "62*"));
+        Assert.Contains("text DialogueNext label: " + Translated("global.end"), end);
+        Assert.DoesNotContain("Exception", end);
+        Assert.Null(GameObject.Find("DialogueBox(Clone)"));
     }
 
     [Fact]

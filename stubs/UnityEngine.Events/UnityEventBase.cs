@@ -8,7 +8,7 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         // Runtime listeners are not serialized in Unity, so a cloned object starts without them.
-        [NonSerialized] List<Delegate> m_Calls;
+        [NonSerialized] protected List<Delegate> m_Calls;
 
         protected void AddCall(Delegate call) { (m_Calls ??= new List<Delegate>()).Add(call); }
 
