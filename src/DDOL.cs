@@ -4,13 +4,14 @@ public class DDOL : MonoBehaviour
 {
     public void Awake()
     {
-        // Keeps only this object. A different __App found here is destroyed before this one
-        // persists.
-        GameObject initGameobject = GameObject.Find("__App");
-
-        if(initGameobject != gameObject)
+        // Keeps only this object. Every other DDOL object (an older __App) is destroyed before this
+        // one persists.
+        foreach (DDOL other in FindObjectsOfType<DDOL>())
         {
-            Destroy(initGameobject);
+            if(other != this)
+            {
+                Destroy(other.gameObject);
+            }
         }
 
         DontDestroyOnLoad(gameObject);

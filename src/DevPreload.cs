@@ -27,9 +27,8 @@ public class DevPreload : MonoBehaviour
             Debug.Log(sceneName);
             SceneManager.LoadScene("_preloadscene", LoadSceneMode.Single);
 
-            Scene preload = SceneManager.GetSceneByName("_preloadscene");
-            SceneManager.MoveGameObjectToScene(this.gameObject, preload);
-            SceneManager.LoadScene("_preloadscene");
+            // _preloadscene ne sera chargée qu'à la fin de la frame : l'objet est gardé hors des scènes
+            DontDestroyOnLoad(gameObject);
             SceneManager.UnloadScene(SceneManager.GetActiveScene());
         }
 

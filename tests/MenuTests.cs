@@ -19,6 +19,7 @@ public class MenuTests : PlayTest
     public void StartingAtTheLevelGoesThroughThePreloadScene()
     {
         string output = Play.Run("Niveau 1", "2*");
+        Assert.DoesNotContain("Exception", output);
         Assert.Contains("DDOL is on __App", output);
         Assert.Contains("scene Menu Principal", output);
         Assert.Single(Runner.Objects(), o => o.name == "__App");
