@@ -21,8 +21,8 @@ public class ClosePopupWindow : MonoBehaviour
     public void CloseAndDestroyWindow()
     {
         animator.Play("ClosePopupWindow");
-        // The delay in seconds is the current clip's length, so the close animation can play
+        // The delay in seconds is the current state's length, so the close animation can play
         // before the window goes.
-        Destroy(gameObject, animator.GetCurrentAnimatorClipInfo(0).Length);
+        Destroy(gameObject, animator.GetCurrentAnimatorStateInfo(0).length);
     }
 }

@@ -73,6 +73,8 @@ public class HighlightSelected : AbstractMonobehaviour, ISelectHandler, IDeselec
         {
             StopCoroutine(glowRoutine);
             glowRoutine = null;
+            // The copy made at selection goes with it.
+            Destroy(m_Material);
         }
     }
 

@@ -20,6 +20,11 @@ public class MenuScript : MenuGamepadNavigation
         retryButton.onClick.AddListener(RetryScene);
     }
 
+    public void OnDisable()
+    {
+        retryButton.onClick.RemoveListener(RetryScene);
+    }
+
     public void RetryScene()
     {
         // If a LevelManager exists, the level reloads through it using the active scene's build

@@ -147,7 +147,7 @@ public class PauseMenuScript : AbstractOnlineMonobehaviour
         animator.SetBool("gameIsPaused",false);
 
         //On attend avant de reset le temps du jeu
-        StartCoroutine(WaitBeforeUnpause(animator.GetCurrentAnimatorClipInfo(0).Length));
+        StartCoroutine(WaitBeforeUnpause(animator.GetCurrentAnimatorStateInfo(0).length));
     }
 
     //coroutine permettant d'attendre la fin de l'animation avant de relancer le jeu
