@@ -73,6 +73,8 @@ public class MainMenuOnline : AbstractOnlineMonobehaviour
 
         onlineManager.requestToken(this, login.text, password.text);
         if (options.rememberMe) {
+            // The token comes with a successful login (see OnlineManager)
+            options.token = null;
             options.pseudo = login.text;
         }
 
