@@ -142,7 +142,7 @@ public class BoundaryContactColor : MonoBehaviour
             tmp.a = Mathf.Clamp(tmp.a,0f,0.2f);
             newImage.GetComponent<Image>().color = tmp;
 
-            if(isBoundaryContact = (tmp.a == 0.2f))
+            if(isBoundaryContact == (tmp.a == 0.2f))
             {
                 continueColorChange = false;
                 break;

@@ -276,6 +276,16 @@ public class LevelTests : PlayTest
     // ---- rules ----
 
     [Fact]
+    public void AnEdgeTouchedBrieflyLightsThenFadesOut()
+    {
+        Fly("64*w");
+        Image top = GameObject.Find("BoundaryUp").GetComponent<Image>();
+        Assert.True(top.color.a > 0);
+        Play.More("40*s");
+        Assert.Equal(0, top.color.a);
+    }
+
+    [Fact]
     public void CriticalHitsTakeFloorOfOneAndAHalfAndScoreTwiceTheDamage()
     {
         Fly("");
