@@ -46,7 +46,11 @@ public class Explosion : AbstractMonobehaviour
         {
             timer = 0f;
             if (scale.x <= radius)
+            {
+                // Une seule explosion : Update s'arrête, la coroutine continue
                 StartCoroutine("Explode");
+                enabled = false;
+            }
         }
 
     }

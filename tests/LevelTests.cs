@@ -62,8 +62,11 @@ public class LevelTests : PlayTest
         output = "";
         for (int i = 0; i < 95 && meteor; i++) output += Play.More("space");
         Assert.False(meteor);
-        Assert.Contains(Object.FindObjectsOfType<Explosion>(), e => e.name == "Boom(Clone)");
-        output += Play.More(Play.Lines("40*space", "show"));
+        Explosion boom = Object.FindObjectsOfType<Explosion>().Single(e => e.name == "Boom(Clone)");
+        // The boom grows by one step a frame to its radius 4: about 13 frames.
+        output += Play.More("10*space");
+        Assert.True(boom);
+        output += Play.More(Play.Lines("30*space", "show"));
         Assert.Equal(2, Count(output, "Big Debris(Clone) from Space"));
         Assert.True(Game.score >= 104);
         Assert.Contains("sprite ShotClone", output);
