@@ -54,7 +54,7 @@ public class SimplePatternEnemy : BaseEnemyScript
                 Effectmanager.instance.RandomizeSfx(shotSound);
                 Quaternion angle = spawn.transform.rotation;
                 if (aberration != 0) {
-                    angle = new Quaternion(transform.rotation.x, transform.rotation.y, transform.rotation.z + Random.Range(aberration * -1, aberration), transform.rotation.w);
+                    angle = spawn.transform.rotation * Quaternion.Euler(0, 0, Random.Range(aberration * -1, aberration));
                 }
                 GameObject obj = Instantiate(shot, spawn.transform.position, angle);
                 ShootMover effect = obj.GetComponent<ShootMover>();

@@ -345,6 +345,17 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
+    public void TheDroneAberrationTurnsEachShotAFewDegreesFromItsSpawn()
+    {
+        Fly("");
+        Object.FindObjectOfType<SimplePatternEnemy>().aberration = 10;
+        Play.More("100*");
+        ShootMover[] shots = Object.FindObjectsOfType<ShootMover>();
+        Assert.NotEmpty(shots);
+        Assert.All(shots, s => Assert.InRange(s.transform.rotation.eulerAngles.z, 170, 190));
+    }
+
+    [Fact]
     public void WaterHalvesTheDamageOfEveryFriendShot()
     {
         Fly("80*a");
