@@ -62,9 +62,10 @@ public class GlowEffect : MonoBehaviour
     public void newLimitRadius()
     {
         // The lower limit (0.5 to 3) and the upper limit (5 to 10) never overlap, so every cycle
-        // reverses. The speed moves up to 2 either way from its current value each cycle.
+        // reverses. The speed moves up to 2 either way from its current value each cycle, never
+        // below 1, so the radius always keeps moving the way it should.
         limitRadius.x = Random.Range(0.5f, 3f);
         limitRadius.y = Random.Range(5f, 10f);
-        speed = Random.Range(speed - 2f, speed + 2f);
+        speed = Mathf.Max(1f, Random.Range(speed - 2f, speed + 2f));
     }
 }

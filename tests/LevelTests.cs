@@ -268,6 +268,13 @@ public class LevelTests : PlayTest
 
         Assert.Equal(100, GameObject.Find("Stars").GetComponent<ParticleSystem>().particleCount);
         Assert.NotEqual(0, GameObject.Find("StarGlow").GetComponent<UnityEngine.Experimental.Rendering.Universal.Light2D>().pointLightOuterRadius);
+        // Many pulse cycles: the random walk of the speed never stops or reverses the pulse.
+        GlowEffect glow = GameObject.Find("StarGlow").GetComponent<GlowEffect>();
+        for (int cycle = 0; cycle < 50; cycle++)
+        {
+            glow.newLimitRadius();
+            Assert.True(glow.speed > 0);
+        }
         Assert.NotEqual(Quaternion.identity, GameObject.Find("NebulaLight").transform.rotation);
         Assert.NotEqual(Quaternion.identity, GameObject.Find("Planet").transform.rotation);
         Assert.NotEqual(Vector2.zero, GameObject.Find("Background").GetComponent<MeshRenderer>().sharedMaterial.GetTextureOffset("_MainTex"));
