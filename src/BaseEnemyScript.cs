@@ -290,11 +290,12 @@ public class BaseEnemyScript : MonoBehaviour
     public bool CheckIfPositionIsTaken()
     {
         Collider2D col = GetComponent<Collider2D>();
-        // This queries 3D physics, so 2D colliders are not found; any hit returns true at once.
-        Collider[] hitColliders = Physics.OverlapSphere(transform.position, col.bounds.size.y);
+        // Any solid 2D collider but this one within its height returns true at once; trigger zones
+        // (the play area, water) take no place.
+        Collider2D[] hitColliders = Physics2D.OverlapCircleAll(transform.position, col.bounds.size.y);
         foreach (var hitcollider in hitColliders)
         {
-            return true;
+            if (hitcollider != col && !hitcollider.isTrigger) return true;
         }
         return false;
     }

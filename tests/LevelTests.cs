@@ -344,6 +344,16 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
+    public void AnEnemyPositionIsTakenOnlyWhileAnotherColliderIsThere()
+    {
+        Fly("");
+        MeteorEnemy meteor = Target;
+        Assert.False(meteor.CheckIfPositionIsTaken());
+        Ship.transform.position = meteor.transform.position;
+        Assert.True(meteor.CheckIfPositionIsTaken());
+    }
+
+    [Fact]
     public void EveryCatBurstLastsItsShootingTime()
     {
         Fly("260*");

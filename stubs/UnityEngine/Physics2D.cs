@@ -40,6 +40,18 @@ namespace UnityEngine
             return hit;
         }
 
+        // Colliders whose box comes within radius of the point.
+        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
+        {
+            var hits = new List<Collider2D>();
+            foreach (Box box in Boxes())
+            {
+                float dx = point.x - Math.Clamp(point.x, box.x0, box.x1), dy = point.y - Math.Clamp(point.y, box.y0, box.y1);
+                if (dx * dx + dy * dy <= radius * radius) hits.Add(box.col);
+            }
+            return hits.ToArray();
+        }
+
         static bool Slab(float o, float d, float lo, float hi, ref float tin, ref float tout)
         {
             if (Math.Abs(d) < 1e-9f) return o >= lo && o <= hi;
