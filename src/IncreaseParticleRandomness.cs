@@ -24,13 +24,17 @@ public class IncreaseParticleRandomness : MonoBehaviour
 
         Vector3 rotation = particles.shape.rotation;
         rotation.x = Random.Range(0, 360);
+        ParticleSystem.ShapeModule shape = particles.shape;
+        shape.rotation = rotation;
 
         Vector3 position = transform.position;
         position.x += Random.Range(-globalRandomnessPosition, globalRandomnessPosition);
         position.y += Random.Range(-globalRandomnessPosition, globalRandomnessPosition);
+        transform.position = position;
 
         Quaternion quaternion = transform.rotation;
-        quaternion.z = Random.Range(0, 360);
+        quaternion *= Quaternion.Euler(0, 0, Random.Range(0, 360));
+        transform.rotation = quaternion;
 
         // Module structs write through to the live particle system, so setting fields on this
         // local copy changes the emitter.

@@ -267,6 +267,10 @@ public class LevelTests : PlayTest
         Assert.Equal(40, seed.GetComponent<Rigidbody2D>().velocity.magnitude, 0);
 
         Assert.Equal(100, GameObject.Find("Stars").GetComponent<ParticleSystem>().particleCount);
+        ParticleSystem dust = GameObject.Find("Dust").GetComponent<ParticleSystem>();
+        Assert.NotEqual(new Vector3(0, 0, 250), dust.transform.position);
+        Assert.NotEqual(Quaternion.identity, dust.transform.rotation);
+        Assert.NotEqual(Vector3.zero, dust.shape.rotation);
         Assert.NotEqual(0, GameObject.Find("StarGlow").GetComponent<UnityEngine.Experimental.Rendering.Universal.Light2D>().pointLightOuterRadius);
         // Many pulse cycles: the random walk of the speed never stops or reverses the pulse.
         GlowEffect glow = GameObject.Find("StarGlow").GetComponent<GlowEffect>();

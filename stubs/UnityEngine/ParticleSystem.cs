@@ -10,6 +10,7 @@ namespace UnityEngine
         // Module settings (copied with the object).
         MinMaxCurve m_NoiseStrength = 1f, m_NoisePosition = 1f, m_NoiseRotation = 0f, m_NoiseSize = 0f;
         ParticleSystemNoiseQuality m_NoiseQuality = ParticleSystemNoiseQuality.High;
+        Vector3 m_ShapeRotation;
 
         // Live state (a clone starts empty and stopped).
         [NonSerialized] Particle[] m_Particles = new Particle[0];
@@ -17,7 +18,7 @@ namespace UnityEngine
 
         public MainModule main => default;
         public NoiseModule noise => new NoiseModule(this);
-        public ShapeModule shape => default;
+        public ShapeModule shape => new ShapeModule(this);
 
         // Playing (looping) from Play on; the child systems play too.
         public bool isPlaying => m_Playing;
@@ -42,11 +43,17 @@ namespace UnityEngine
             public static implicit operator MinMaxCurve(float constant) => new MinMaxCurve { constantMax = constant };
         }
 
-        // Nothing sets the duration or the shape here, so they keep their defaults.
+        // Nothing sets the duration here, so it keeps its default.
         public struct MainModule { public float duration => 1f; }
-        public struct ShapeModule { public Vector3 rotation => Vector3.zero; }
 
         // Module views write through to their particle system, as in Unity.
+        public struct ShapeModule
+        {
+            readonly ParticleSystem ps;
+            internal ShapeModule(ParticleSystem ps) { this.ps = ps; }
+            public Vector3 rotation { get => ps.m_ShapeRotation; set => ps.m_ShapeRotation = value; }
+        }
+
         public struct NoiseModule
         {
             readonly ParticleSystem ps;
