@@ -37,11 +37,12 @@ public class IncreaseParticleRandomness : MonoBehaviour
         transform.rotation = quaternion;
 
         // Module structs write through to the live particle system, so setting fields on this
-        // local copy changes the emitter.
+        // local copy changes the emitter; the strength curve is a plain copy, set back here.
         ParticleSystem.NoiseModule noiseModule = particles.noise;
         ParticleSystem.MinMaxCurve minMaxCurve = noiseModule.strength;
         minMaxCurve.constantMin = 1f;
         minMaxCurve.constantMax = constantMax;
+        noiseModule.strength = minMaxCurve;
 
         noiseModule.quality = RandomNoiseQuality();
         // Each amount is drawn from 0 up to its field; a field left at 0 turns that effect off.

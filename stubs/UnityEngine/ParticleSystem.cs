@@ -58,7 +58,7 @@ namespace UnityEngine
         {
             readonly ParticleSystem ps;
             internal NoiseModule(ParticleSystem ps) { this.ps = ps; }
-            public MinMaxCurve strength => ps.m_NoiseStrength;
+            public MinMaxCurve strength { get => ps.m_NoiseStrength; set => ps.m_NoiseStrength = value; }
             public ParticleSystemNoiseQuality quality { get => ps.m_NoiseQuality; set => ps.m_NoiseQuality = value; }
             public MinMaxCurve positionAmount { get => ps.m_NoisePosition; set => ps.m_NoisePosition = value; }
             public MinMaxCurve rotationAmount { get => ps.m_NoiseRotation; set => ps.m_NoiseRotation = value; }
