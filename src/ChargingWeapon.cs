@@ -51,7 +51,7 @@ public class ChargingWeapon : WeaponScript
         myTime += Time.deltaTime;
         if (myTime > coolDown)
         {
-            if (isUsingWeapon)
+            if (!isUsingWeapon && (isCharging || isCharged))
             {
                 Debug.Log("Charge Stopped --------------------------");
                 Effectmanager.instance.efxSource.loop = false;

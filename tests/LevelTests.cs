@@ -141,7 +141,7 @@ public class LevelTests : PlayTest
     [InlineData("Sabre", "45*j d", "20*j")]
     [InlineData("DashFlame", "60*", "48*d", "d j", "10*d")]
     [InlineData("MagicDash", "10*", "j", "25*d")]
-    [InlineData("Charger", "60*j")]
+    [InlineData("Charger", "60*j", "60*")]
     public void J13_EachWeaponOfTheCrateHurtsTheMeteor(string name, params string[] use)
     {
         Fly("");
@@ -429,5 +429,16 @@ public class LevelTests : PlayTest
         Assert.Contains("sprite LaserEnd(Clone)", shows[0]);
         Assert.DoesNotContain("sprite LaserEnd(Clone)", shows[1]);
         Assert.DoesNotContain("sprite LaserMiddle(Clone)", shows[1]);
+    }
+
+    [Fact]
+    public void TheChargerChargesWhileHeldAndFiresTheWholeChargeOnRelease()
+    {
+        Fly("");
+        WeaponScript charger = Give(LevelPrefabs.Charger);
+        Play.More("90*j");
+        Assert.Null(Object.FindObjectOfType<GraineShotScript>());
+        Play.More("2*");
+        Assert.Equal(3 * charger.damage, Object.FindObjectOfType<GraineShotScript>().damage);
     }
 }
