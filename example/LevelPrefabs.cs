@@ -170,7 +170,6 @@ public static class LevelPrefabs
         DashMagicScript magic = Weapon<DashMagicScript>("MagicDash", 3, 3, "weapon.dash", 3, 0.5f);
         magic.dashSpeed = 120;
         magic.massCoef = 2;
-        magic.startDashTime = 1;
         magic.dashTime = 1;
         magic.dashColor = Color.magenta;
         magic.dashEffect = Kit.Prefab("DashTrail");

@@ -39,8 +39,8 @@ public class DashMagicScript : WeaponScript
     {
         base.Start();
 
-        // dashTime starts equal to startDashTime, so the slider begins full and hidden.
-        dashTime = startDashTime;
+        // startDashTime keeps the configured dashTime, so the slider begins full and hidden.
+        startDashTime = dashTime;
         dashSliderBar = GameObject.FindGameObjectWithTag("GUI - DashBar");
         dashSlider = dashSliderBar.GetComponentInChildren<Slider>();
         dashSlider.maxValue = this.startDashTime;
