@@ -167,14 +167,15 @@ public class DashMagicScript : WeaponScript
                     player.animator.SetTrigger("isDashingDown");
                 }
 
-                // The dash ends when the bar is empty; this resets speed but leaves mass and
-                // strength at their dash values.
+                // The dash ends when the bar is empty; this resets speed and mass but leaves
+                // strength at its dash value.
                 if (dashTime <= 0)
                 {
                     dashTime = 0;
                     canDash = false;
                     isDashing = false;
                     stats.speed = t_speed;
+                    p_rb2d.mass = t_mass;
                     myTime = 0.0f;
                 }
             }
