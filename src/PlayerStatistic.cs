@@ -341,9 +341,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
     {
         shieldSlider.maxValue = shield;
         shieldSlider.value = currentShield;
-        // Max shield is set to the current value, so the shield bar's max only shrinks on the next
-        // update; the clamp below can therefore never trigger.
-        shield = currentShield;
+        // Keeps the shield at most its max.
         if (currentShield > shield)
         {
             currentShield = shield;

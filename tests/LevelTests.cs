@@ -159,6 +159,7 @@ public class LevelTests : PlayTest
         // Sitting in the line of the drone's 50-damage shots.
         Fly("36*s", "200*");
         Assert.Equal(0, Ship.currentShield);
+        Assert.Equal(20, Ship.shield);
         Assert.Equal(100, Ship.currentHp);
         Play.More("90*");
         Assert.Equal(50, Ship.currentHp);
