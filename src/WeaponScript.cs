@@ -43,6 +43,7 @@ public class WeaponScript : AbstractMonobehaviour
     public PlayerController player;
     public bool isEquiped = false;
     protected bool isUsingWeapon = false;
+    private float initialCoolDown, initialWeaponSpeed;
 
     public override void Start()
     {
@@ -60,9 +61,11 @@ public class WeaponScript : AbstractMonobehaviour
         weaponName += " lvl " + rank;
         var scorepos = transform.position;
         scorepos.z = 0.0f;
-        // The unscaled damage is kept here so UnEquipWeapon can undo the stat bonus from
-        // InitializeWeaponDamage.
+        // The unscaled damage, cooldown and speed are kept here so UnEquipWeapon can undo the
+        // stat bonuses below and from InitializeWeaponDamage.
         initialDamage = this.damage;
+        initialCoolDown = coolDown;
+        initialWeaponSpeed = weaponSpeed;
         stats = GetComponentInParent<PlayerStatistic>();
         animator = GetComponentInParent<Animator>();
         // Integer division: speed below 100 leaves coolDown unchanged.
@@ -147,9 +150,10 @@ public class WeaponScript : AbstractMonobehaviour
 
     public virtual void UnEquipWeapon()
     {
-        // Damage is set back to its unscaled value. coolDown and weaponSpeed are not restored, so
-        // each pickup adjusts them again.
+        // Damage, coolDown and weaponSpeed are set back to their values before the pickup.
         damage = initialDamage;
+        coolDown = initialCoolDown;
+        weaponSpeed = initialWeaponSpeed;
         animator = null;
         stats = null;
         isEquiped = false;

@@ -112,6 +112,7 @@ public class LevelTests : PlayTest
         PlayerController controller = Object.FindObjectOfType<PlayerController>();
         GameObject first = controller.weaponLeft;
         Assert.Equal("LeftHand", first.transform.parent.name);
+        float speed = first.GetComponent<WeaponScript>().weaponSpeed;
         GameObject second = Object.FindObjectsOfType<WeaponScript>().Single(w => w.gameObject != first).gameObject;
 
         Play.More("40*q");
@@ -130,6 +131,7 @@ public class LevelTests : PlayTest
         Play.More("40*e");
         Assert.Equal(first, controller.weaponRight);
         Assert.Equal("RightHand", first.transform.parent.name);
+        Assert.Equal(speed, first.GetComponent<WeaponScript>().weaponSpeed);
     }
 
     [Theory]
