@@ -376,7 +376,7 @@ public class PlayerController : MonoBehaviour
         {
             AimFollowMouse t_aim = FindObjectOfType<AimFollowMouse>();
             if (t_aim != null)
-                Destroy(t_aim.gameObject);
+                DestroyImmediate(t_aim.gameObject);
         }
     }
 

@@ -435,6 +435,15 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
+    public void SwappingAnAimingGunForAnotherKeepsTheReticle()
+    {
+        Fly("");
+        Give(LevelPrefabs.Shotgun);
+        Give(LevelPrefabs.Mitraillette);
+        Assert.NotNull(Object.FindObjectOfType<AimFollowMouse>());
+    }
+
+    [Fact]
     public void TheChargerChargesWhileHeldAndFiresTheWholeChargeOnRelease()
     {
         Fly("");

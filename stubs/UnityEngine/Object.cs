@@ -39,6 +39,12 @@ namespace UnityEngine
             if (obj is GameObject go && Alive(go)) Engine.pendingDestroys.Add((go, t > 0f ? Time.frameTime + t : double.NegativeInfinity));
         }
 
+        // Takes effect at once.
+        public static void DestroyImmediate(Object obj)
+        {
+            if (obj is GameObject go) Engine.DestroyNow(go);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject root = ((GameObject)target).transform.root.gameObject;
