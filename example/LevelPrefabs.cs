@@ -196,7 +196,9 @@ public static class LevelPrefabs
         Kit.Art(Player, "ship", 8, 8);
         Kit.Box(Player, 8, 8);
         Kit.Body(Player);
-        Player.AddComponent<Animator>();
+        // The sabre's swings last half a second.
+        Animator animator = Player.AddComponent<Animator>();
+        animator.triggeredStates["swordBlow"] = animator.triggeredStates["swordBlowRight"] = 0.5f;
         PlayerController controller = Player.AddComponent<PlayerController>();
         controller.shotSound = Kit.Clip("seed_shot");
         controller.hurtSounds = new[] { Kit.Clip("hurt1"), Kit.Clip("hurt2") };

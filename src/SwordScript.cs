@@ -39,8 +39,9 @@ public class SwordScript : WeaponScript
                     animator.SetTrigger("swordBlowRight");
                 }
                 
-                // The swing length is read from the root animator's current state when the trigger
-                // is set.
+                // The root animator takes the trigger at once, so the swing length is read from the
+                // swing's own state.
+                rootAnimator.Update(0f);
                 attackDuration = rootAnimator.GetCurrentAnimatorStateInfo(0).length;
                 Effectmanager.instance.RandomizeSfx(weaponSound);
                 CameraShaker.Instance.ShakeOnce(magnitude, roughness, 0, fadeOutTime);

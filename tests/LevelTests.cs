@@ -444,6 +444,17 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
+    public void ASabreSwingIsSolidForTheLengthOfTheSwing()
+    {
+        Fly("");
+        WeaponScript sabre = Give(LevelPrefabs.Sabre);
+        Play.More("j");
+        Assert.False(sabre.col2D.isTrigger);
+        Play.More("31*");
+        Assert.True(sabre.col2D.isTrigger);
+    }
+
+    [Fact]
     public void TheChargerChargesWhileHeldAndFiresTheWholeChargeOnRelease()
     {
         Fly("");

@@ -22,17 +22,29 @@ namespace UnityEngine
 
         public void Play(string stateName) => m_State = stateName;
 
+        // For the host: the states a trigger starts (named after it) with their lengths; other states last one second.
+        public Dictionary<string, float> triggeredStates = new Dictionary<string, float>();
+
+        // Takes the transitions without advancing time (the stand-in has no update of its own): a set trigger
+        // that starts a state is used up and its state plays.
+        public void Update(float deltaTime)
+        {
+            foreach (string trigger in triggeredStates.Keys)
+                if (GetBool(trigger)) { m_Params[trigger] = false; m_State = trigger; }
+        }
+
         // One clip playing, one second long.
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) => new AnimatorClipInfo[1];
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(speed);
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
+            new AnimatorStateInfo(speed, triggeredStates.TryGetValue(m_State, out float length) ? length : 1f);
     }
 
     public struct AnimatorClipInfo { }
 
     public struct AnimatorStateInfo
     {
-        public AnimatorStateInfo(float speed) { this.speed = speed; }
+        public AnimatorStateInfo(float speed, float length) { this.speed = speed; this.length = length; }
         public float speed { get; }
-        public float length => 1f;
+        public float length { get; }
     }
 }
