@@ -52,8 +52,6 @@ public class DashMagicScript : WeaponScript
     {
         if (isEquiped)
         {
-            // myTime also grows in DashAttack, so during an equipped frame it advances twice.
-            myTime += Time.deltaTime;
             playerPosition = player.playerPosition;
             UpdateDashSlider();
             DashAttack(player.movement);

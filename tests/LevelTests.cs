@@ -142,7 +142,7 @@ public class LevelTests : PlayTest
     [InlineData("OraFist", "40*d", "j", "60*")]
     [InlineData("Sabre", "45*j d", "20*j")]
     [InlineData("DashFlame", "60*", "48*d", "d j", "10*d")]
-    [InlineData("MagicDash", "10*", "j", "25*d")]
+    [InlineData("MagicDash", "25*", "j", "25*d")]
     [InlineData("Charger", "60*j", "60*")]
     public void J13_EachWeaponOfTheCrateHurtsTheMeteor(string name, params string[] use)
     {
