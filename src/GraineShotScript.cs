@@ -43,7 +43,7 @@ public class GraineShotScript : AbstractShot
         if (collision.tag == "Player" && this.tag == "FriendShot"){
             return;
         }
-        if (collision.tag == "Enemy"){
+        if (collision.tag == "Enemy" && canHit){
             DestroyShot();
         }
     }
@@ -52,6 +52,7 @@ public class GraineShotScript : AbstractShot
 
     public override void DestroyShot()
     {
+        canHit = false;
         GameObject exp = Instantiate(explosion, this.transform.position, this.transform.rotation);
         Destroy(exp, explosion.GetComponentInChildren<ParticleSystem>().main.duration);
         Effectmanager.instance.RandomizeSfx(soundExplosion);
@@ -62,10 +63,11 @@ public class GraineShotScript : AbstractShot
     public IEnumerator Rapetisse()
     {
         float timer = 1f;
+        Vector3 scale = transform.localScale;
         while (timer >= 0)
         {
             timer -=  1f * Time.deltaTime;
-            transform.localScale *= (timer);
+            transform.localScale = scale * Mathf.Max(timer, 0);
             yield return new WaitForSeconds(Time.deltaTime);
         }
     }

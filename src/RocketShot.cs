@@ -51,7 +51,7 @@ public class RocketShot : GraineShotScript
     public override void DestroyShot()
     {
         GameObject exp = Instantiate(explosion, this.transform.position, this.transform.rotation);
-        exp.GetComponent<ExplosionContainer>().damage = damage;
+        exp.GetComponent<ExplosionContainer>().damage = explosionDamage;
 
         LegendaryEffect();
         

@@ -36,7 +36,7 @@ public class ShotScript : MonoBehaviour
 
         Vector2 speedCopy = new Vector2( Mathf.Abs(rb.velocity.x), Mathf.Abs(rb.velocity.y));
 
-        if (speedCopy.x > 0 && speedCopy.x <= 15 && speedCopy.y > 0 && speedCopy.y <= 15)
+        if (speedCopy.x > 0 && speedCopy.x <= 15 || speedCopy.y > 0 && speedCopy.y <= 15)
         {
             this.GetComponent<SpriteRenderer>().color = color1;
         }
@@ -61,7 +61,7 @@ public class ShotScript : MonoBehaviour
             this.GetComponent<SpriteRenderer>().color = color5;
         }
         
-        if (speedCopy.x > 75 && speedCopy.y > 75)
+        if (speedCopy.x > 75 || speedCopy.y > 75)
         {
             this.GetComponent<SpriteRenderer>().color = Color.white;
         }
