@@ -23,8 +23,8 @@ public class MitrailetteGun : GunScript
                 Effectmanager.instance.PlaySingle(weaponSound);
                 CameraShaker.Instance.ShakeOnce(magnitude, roughness, 0f, fadeOutTime);
                 // Shots are spaced by timeBetweenBullets. The loop fires whole rounds over all
-                // spawn points while the count is at most numberOfShoots. For example,
-                // numberOfShoots 3 with one spawn point fires 4 shots.
+                // spawn points while the count is below numberOfShoots. For example,
+                // numberOfShoots 3 with one spawn point fires 3 shots.
                 StartCoroutine("Mitraillette");
                 PlayEffects();
                 // The cooldown restarts when the burst starts, not when it ends.
@@ -43,7 +43,7 @@ public class MitrailetteGun : GunScript
         int cursor = 0;
 
         //Tant que le curseur est inférieur au n nombre de balles à tirer
-        while (cursor <= numberOfShoots)
+        while (cursor < numberOfShoots)
         {
             //Pour chaque point d'apparition de balles
             foreach (Transform spawnPoint in spawnPoints)

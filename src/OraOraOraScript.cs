@@ -50,9 +50,8 @@ public class OraOraOraScript : GunScript
         StartCoroutine(stats.ImmobilizeTime(mytime));
         for (int i = 0; i < rank; i++)
         {
-            // Colour components above 1 are clamped when the colour is used, so this comes out as
-            // a pure blue.
-            FloatingTextController.CreateFloatingBubble(new Color(0, 8, 147, 255), "Ora!", this.transform);
+            // A deep blue, given on the 0-255 scale.
+            FloatingTextController.CreateFloatingBubble(new Color32(0, 8, 147, 255), "Ora!", this.transform);
             foreach (Transform spawn in spawnPoints)
             {
                 // Integer Random.Range excludes its upper bound, so each offset is -2, -1, 0 or 1.

@@ -272,6 +272,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
         if (currentHp > hp / 2 && effetSanguin.activeSelf == true)
         {
             effetSanguin.SetActive(false);
+            ColorSprites(baseColor);
         }
         if (currentHp <= hp / 4)
         {
@@ -330,8 +331,8 @@ public class PlayerStatistic : AbstractMonobehaviour {
             currentHp = hp;
         }
 
-        healthSlider.value = currentHp;
         healthSlider.maxValue = hp;
+        healthSlider.value = currentHp;
         healthSlider.GetComponentInChildren<TMP_Text>().text = currentHp + " / " + healthSlider.maxValue;
         fill.color = healthGradient.Evaluate(healthSlider.normalizedValue);
 

@@ -61,6 +61,7 @@ public class ReloadingGun : GunScript
 
     public override void UnEquipWeapon()
     {
+        StopCoroutine("Reload");
         base.UnEquipWeapon();
         reloadSliderBar.SetActive(true);
         Vector3 pos = new Vector3(-50, -50, 0);

@@ -56,8 +56,7 @@ public class WeaponScript : AbstractMonobehaviour
     public virtual void PickUpWeapon()
     {
         player = GetComponentInParent<PlayerController>();
-        // The level suffix is added on every pickup, so picking the weapon up again adds it a
-        // second time.
+        // The level suffix is added on pickup and taken off again in UnEquipWeapon.
         weaponName += " lvl " + rank;
         var scorepos = transform.position;
         scorepos.z = 0.0f;
@@ -154,6 +153,7 @@ public class WeaponScript : AbstractMonobehaviour
         damage = initialDamage;
         coolDown = initialCoolDown;
         weaponSpeed = initialWeaponSpeed;
+        weaponName = weaponName.Remove(weaponName.LastIndexOf(" lvl "));
         animator = null;
         stats = null;
         isEquiped = false;
