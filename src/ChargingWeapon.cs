@@ -47,8 +47,7 @@ public class ChargingWeapon : WeaponScript
     {
         base.Update();
         
-        // décharge 
-        myTime += Time.deltaTime;
+        // décharge : myTime avance dans base.Update
         if (myTime > coolDown)
         {
             if (!isUsingWeapon && (isCharging || isCharged))
