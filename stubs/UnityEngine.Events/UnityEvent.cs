@@ -7,7 +7,7 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { AddCall(call); }
-        public void RemoveListener(UnityAction call) { m_Calls?.Remove(call); }
+        public void RemoveListener(UnityAction call) { RemoveCall(call); }
         public void Invoke() { InvokeCalls(d => ((UnityAction)d)()); }
     }
 }

@@ -8,9 +8,10 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         // Runtime listeners are not serialized in Unity, so a cloned object starts without them.
-        [NonSerialized] protected List<Delegate> m_Calls;
+        [NonSerialized] List<Delegate> m_Calls;
 
         protected void AddCall(Delegate call) { (m_Calls ??= new List<Delegate>()).Add(call); }
+        protected void RemoveCall(Delegate call) { m_Calls?.Remove(call); }
 
         // Runs a snapshot of the listeners: those added meanwhile run next time.
         // Listeners of destroyed objects are skipped; an exception is logged and the next one runs.
