@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour
 {
     [Header("sounds of PiouPiou")]
     public AudioClip shotSound;
-    [Header("pr\u00e9cision du tir : plus le nombre est petit, plus c'est pr\u00e9cis")]
+    [Header("précision du tir : plus le nombre est petit, plus c'est précis")]
     public AudioClip[] hurtSounds;
     public AudioClip[] happySounds;
     public AudioClip[] attackSounds;
@@ -73,7 +73,7 @@ public class PlayerController : MonoBehaviour
         rightHand = GameObject.FindGameObjectWithTag("Weapon2");
     }
 
-    // Update est appell\u00e9 une fois par frame
+    // Update est appellé une fois par frame
     public void Update()
     {
         myTime += Time.deltaTime;
@@ -139,7 +139,7 @@ public class PlayerController : MonoBehaviour
         BaseEnemyScript enemy = collision.gameObject.GetComponent<BaseEnemyScript>();
         AbstractShot shot = collision.gameObject.GetComponent<AbstractShot>();
 
-        // Si les deux ne sont pas nuls, alors le joueur est venu en contact avec un objet qui peut faire des d\u00e9gats
+        // Si les deux ne sont pas nuls, alors le joueur est venu en contact avec un objet qui peut faire des dégats
         if (enemy != null || shot != null)
         {
             ManageCollision(enemy, shot);
@@ -271,7 +271,7 @@ public class PlayerController : MonoBehaviour
         }
     }
 
-    // Des que le player sort de la zone de l'arme au sol, le timer de son \u00e9quipement d'arme se reset.
+    // Des que le player sort de la zone de l'arme au sol, le timer de son équipement d'arme se reset.
     public void OnTriggerExit2D(Collider2D other)
     {
         if (other.tag == "Weapon")
@@ -365,7 +365,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void DestroyAim()
     {
-        //On regarde s'il n'y a d'autres arme visée par la camera pour d\u00e9truire ou non la visée.
+        //On regarde s'il n'y a d'autres arme visée par la camera pour détruire ou non la visée.
         bool canDestroyAim = false;
         foreach (var gun in GetComponentsInChildren<GunScript>())
         {

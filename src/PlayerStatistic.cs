@@ -13,10 +13,10 @@ public class PlayerStatistic : AbstractMonobehaviour {
     [Header(
         "Ce script s'occupe de :" +
         "Des stats du joueurs et de leur gestion au cours de la partie" +
-        "Et des flashs d'invuln\u00e9rabilit\u00e9s et l'apparition de l'effet sanguin"
+        "Et des flashs d'invulnérabilités et l'apparition de l'effet sanguin"
     )]
 
-    [Header("Caract\u00e9ristiques")]
+    [Header("Caractéristiques")]
     public string newName;
     public string newTag;
 
@@ -56,7 +56,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
     public Slider shieldSlider; // montre le bouclier restant
     public bool shieldIsActive;
 
-    [Header("Gestion des Hits et des frames d'invuln\u00e9rabilit\u00e9s")]
+    [Header("Gestion des Hits et des frames d'invulnérabilités")]
     public Color flashColor;
     public Color regularColor;
     public bool isStunt;
@@ -67,8 +67,8 @@ public class PlayerStatistic : AbstractMonobehaviour {
     public GameObject effetSanguin; // Prefab de l'effet de vie basse
     public Color dangerColor = Color.red;
 
-    public string touchedBy; // Un string sur une compo d'un ennemi (\u00e0 int\u00e9grer sur chaque ennemi au besoin)
-    [Header("Effet en cas de vie tr\u00e8s basse !")]
+    public string touchedBy; // Un string sur une compo d'un ennemi (à intégrer sur chaque ennemi au besoin)
+    [Header("Effet en cas de vie très basse !")]
     public AudioClip lowLifeEffect;
 
     [Header("CameraShaking")]
@@ -196,7 +196,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
         
     }
 
-    // Pendant qu'on prend des d\u00e9g\u00e2ts, on ralentit le ralenti illustrant le temps
+    // Pendant qu'on prend des dégâts, on ralentit le ralenti illustrant le temps
     public IEnumerator SlowMotion()
     {
         float slowMoTime = 0f;
@@ -218,7 +218,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
         Time.fixedDeltaTime = fixedDeltaTime * Time.timeScale;
     }
 
-    // Bool\u00e9enn Anti stunt-lock
+    // Booléenn Anti stunt-lock
     public IEnumerator StuntTime()
     {
         isStunt = true;
@@ -226,7 +226,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
         isStunt = false;
     }
 
-    // Immobilize le joueur pendant x temps (pour un probl\u00e8me que j'ai observ\u00e9 sur les taxis)
+    // Immobilize le joueur pendant x temps (pour un problème que j'ai observé sur les taxis)
     public IEnumerator ImmobilizeTime(float stay)
     {
         speed = 0;
@@ -459,7 +459,7 @@ public class PlayerStatistic : AbstractMonobehaviour {
         gameController.GameOver();
     }
 
-    // Les frames d'invuln\u00e9rabilit\u00e9s
+    // Les frames d'invulnérabilités
     IEnumerator Flashes()
     {
         // The bound is <=, so this runs numberOfFlashes + 1 cycles.
