@@ -41,7 +41,7 @@ public class BouncyShot : AbstractShot
             return;
 
         // Réflexion de la vitesse sur la normale cible -> balle
-        Vector2 normal = (Vector2)(transform.position - other.transform.position);
+        Vector2 normal = transform.position - other.transform.position;
         Vector2 velocity = rb.velocity;
         if (normal.magnitude > 0.0001f)
         {

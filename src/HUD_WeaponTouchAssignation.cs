@@ -30,7 +30,7 @@ public class HUD_WeaponTouchAssignation : MonoBehaviour
         {
             // An InputManager must be in the scene, with a sprite in actionButtons for each of the
             // four actions.
-            var input = FindObjectOfType(typeof(InputManager)) as InputManager;
+            var input = FindObjectOfType<InputManager>();
             if (button.action == ActionsEnum.Shoot_Basic)
             {
                 actionShoot = button;

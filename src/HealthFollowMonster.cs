@@ -22,7 +22,7 @@ public class HealthFollowMonster : MonoBehaviour
             // With no bar assigned, the prefab is loaded from Resources.
             healthBar = Resources.Load<GameObject>("Prefabs/HealthBar");
         }
-        instance = Instantiate(healthBar) as GameObject;
+        instance = Instantiate(healthBar);
         instance.transform.SetParent(canvas.transform, false);
         monsterPosition = new Vector3(transform.position.x, transform.position.y + healthBarCorrection, transform.position.z);
         instance.GetComponent<Slider>().minValue = 0;

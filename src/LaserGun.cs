@@ -94,7 +94,7 @@ public class LaserGun : GunScript
         if (start == null)
         {
             Effectmanager.instance.LoopSound(weaponSound, soundSpeed);
-            start = Instantiate(laser.laserStart) as GameObject;
+            start = Instantiate(laser.laserStart);
             start.transform.parent = spawnPoint.parent;
             start.transform.rotation = spawnPoint.parent.rotation;
             start.transform.localPosition = new Vector2(spawnPoint.localPosition.x, spawnPoint.localPosition.y);
@@ -102,7 +102,7 @@ public class LaserGun : GunScript
         }
         if (middle == null)
         {
-            middle = Instantiate(laser.laserMiddle) as GameObject;
+            middle = Instantiate(laser.laserMiddle);
             middle.transform.parent = spawnPoint.parent;
             middle.transform.rotation = spawnPoint.parent.rotation;
             middle.transform.localPosition = Vector2.zero;
@@ -126,7 +126,7 @@ public class LaserGun : GunScript
             }
             if (end == null)
             {
-                end = Instantiate(laser.laserEnd) as GameObject;
+                end = Instantiate(laser.laserEnd);
                 end.transform.parent = spawnPoint.parent;
                 end.transform.rotation = spawnPoint.parent.rotation;
                 end.transform.localPosition = Vector2.zero;

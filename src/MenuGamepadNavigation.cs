@@ -274,17 +274,15 @@ public class MenuGamepadNavigation : AbstractMonobehaviour
         Effectmanager.instance.RandomizeSfx(validateSound);
 
         //Si c'est un boutton on invoke son event de click
-       if(coochedSelectable is Button)
+       if(coochedSelectable is Button cochedButton)
        {
-           Button cochedButton = (Button)coochedSelectable;
            // Calls the click listeners directly, without any pointer event.
            cochedButton.onClick.Invoke();
        }
 
         //Si c'est un toggle on change la valeur booléene du bouton pour passer de vrai a faux
-       if(coochedSelectable is Toggle)
+       if(coochedSelectable is Toggle cochedToggle)
        {
-           Toggle cochedToggle = (Toggle)coochedSelectable;
            // Flips isOn. Setting a different value raises the toggle's onValueChanged.
            if (cochedToggle.isOn == true)
            {

@@ -293,10 +293,8 @@ public class PauseMenuScript : AbstractOnlineMonobehaviour
     {
         // Returns the first sprite on the shot, or on the laser end for a LaserGun. Returns null
         // for weapons that are not guns.
-        if(weapon is GunScript)
+        if(weapon is GunScript gun)
         { 
-            GunScript gun = (GunScript) weapon;
-
             if(weapon is LaserGun)
             {
                return SpriteHelper.GetAllGameobjectSprites(gun.shot.GetComponent<Laser>().laserEnd.GetComponent<LaserShot>().gameObject)[0].sprite;

@@ -103,7 +103,7 @@ public class PlayerController : MonoBehaviour
         GameObject shots = Instantiate(stats.shots[UnityEngine.Random.Range(0, stats.shots.Length)],
             transform.position,
             new Quaternion(transform.rotation.x, transform.rotation.y,
-                transform.rotation.z + UnityEngine.Random.Range(aberration * -1, aberration), transform.rotation.w)) as GameObject;
+                transform.rotation.z + UnityEngine.Random.Range(aberration * -1, aberration), transform.rotation.w));
         // worldPositionStays is false, so the shot's position and rotation are taken as local to
         // the "DebugShot" object; they only stay in world space while that object sits at the
         // origin with no rotation.
