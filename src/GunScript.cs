@@ -22,12 +22,10 @@ public class GunScript : WeaponScript
         // Every SpawnSelector child adds one firing point, and each shot fires once from every
         // point.
         SpawnSelector[] spawns = GetComponentsInChildren<SpawnSelector>();
-        int i = 1;
 
         foreach (SpawnSelector spawn in spawns)
         {
             spawnPoints.Add(spawn.GetTransform());
-            i++;
         }
     }
 

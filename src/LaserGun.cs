@@ -32,7 +32,6 @@ public class LaserGun : GunScript
 
     public override void UseWeapon(bool isPressed)
     {
-        var t_speed = animator.GetCurrentAnimatorStateInfo(0).speed;
         if (isPressed && !isCoolingdown && !stats.isStunt)
         {
             GetComponent<SpriteRenderer>().sprite = secondarySprite;
@@ -141,11 +140,6 @@ public class LaserGun : GunScript
         }
 
         var startSizeX = start.GetComponent<SpriteRenderer>().bounds.size.x;
-
-        if (end != null)
-        {
-            var endSizeX = end.GetComponent<SpriteRenderer>().bounds.size.x;
-        }
 
         // The middle piece is stretched along X to the beam length and scaled by the laser's
         // correction factor.

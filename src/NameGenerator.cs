@@ -4,8 +4,6 @@ public static class NameGenerator
 {
     public static string CreateName(BaseEnemyScript enemy)
     {
-        RandomName randomName = new RandomName();
-
         // Legendary enemies get a prefix; enemy.name fills the middle.
         string name = (enemy.isLegendary) ? "Miaoutastic " : "";
         name += "Big " + enemy.name + " from Space";

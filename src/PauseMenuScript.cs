@@ -174,8 +174,8 @@ public class PauseMenuScript : AbstractOnlineMonobehaviour
         weaponDescriptions[description].title.title.text = weapon.weaponName;
         weaponDescriptions[description].description.description.text = OptionManager.instance.Translation(weapon.description) + "\n" + CreateWeaponStatsDescription(weapon);
         weaponDescriptions[description].munition.description.text = CreateMunitionStatsDescription(weapon);
-        weaponDescriptions[description].title.image.sprite = (weapon.weaponSprite.sprite != null ) ? weapon.weaponSprite.sprite : weapon.weaponSprite.sprite;
-        weaponDescriptions[description].munition.image.sprite = (GetShotSprite(weapon) != null ) ? GetShotSprite(weapon) : GetShotSprite(weapon);
+        weaponDescriptions[description].title.image.sprite = weapon.weaponSprite.sprite;
+        weaponDescriptions[description].munition.image.sprite = GetShotSprite(weapon);
 
     }
 

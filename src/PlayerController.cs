@@ -310,14 +310,13 @@ public class PlayerController : MonoBehaviour
 
     public void UnEquipWeapon(GameObject weapon)
     {
-        GameObject t_weapon = weapon;
         // The dropped weapon is parented to the "DebugLevel" object and placed at the player's
         // position. Its tag goes back to "Weapon" so it can be picked up again.
-        t_weapon.transform.SetParent(GameObject.FindGameObjectWithTag("DebugLevel").transform, false);
-        t_weapon.transform.position = transform.position;
-        t_weapon.tag = "Weapon";
+        weapon.transform.SetParent(GameObject.FindGameObjectWithTag("DebugLevel").transform, false);
+        weapon.transform.position = transform.position;
+        weapon.tag = "Weapon";
 
-        t_weapon.GetComponent<WeaponScript>().UnEquipWeapon();
+        weapon.GetComponent<WeaponScript>().UnEquipWeapon();
         DestroyAim();
     }
 

@@ -313,7 +313,6 @@ public class PlayerStatistic : AbstractMonobehaviour {
 
     public void TakeShieldDamage(int newShieldDamage)
     {
-        Transform playerPosition = playerController.GetComponent<Transform>();
         FloatingTextController.CreateFloatingText(Color.blue, newShieldDamage.ToString(), transform);
         shieldSlider.GetComponentInParent<Animator>().SetTrigger("Hit");
         currentShield -= newShieldDamage;

@@ -81,7 +81,7 @@ public class ShotScript : MonoBehaviour
     public void DestroyShot()
     {
         
-        GameObject exp = Instantiate(explosion, this.transform.position, this.transform.rotation);
+        Instantiate(explosion, this.transform.position, this.transform.rotation);
         Destroy(this.gameObject);
         
     }

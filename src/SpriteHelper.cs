@@ -24,7 +24,6 @@ public static class SpriteHelper
     /// </summary>
     public static SpriteRenderer[] GetAllGameobjectSprites(GameObject other)
     {
-        SpriteRenderer[] sprites = other.GetComponents<SpriteRenderer>();
         return other.GetComponentsInChildren<SpriteRenderer>();
     }
 

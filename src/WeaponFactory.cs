@@ -148,9 +148,8 @@ public class WeaponFactory : MonoBehaviour
                 break;
 
             case LaserGun laserGun:
-                LaserGun laser = laserGun;
                 // Halves the cooldown; for example, 2 becomes 1.
-                laser.coolDown -= laser.coolDown / 2;
+                laserGun.coolDown -= laserGun.coolDown / 2;
                 break;
 
             case OraOraOraScript oraOraOraScript:

@@ -58,8 +58,6 @@ public class WeaponScript : AbstractMonobehaviour
         player = GetComponentInParent<PlayerController>();
         // The level suffix is added on pickup and taken off again in UnEquipWeapon.
         weaponName += " lvl " + rank;
-        var scorepos = transform.position;
-        scorepos.z = 0.0f;
         // The unscaled damage, cooldown and speed are kept here so UnEquipWeapon can undo the
         // stat bonuses below and from InitializeWeaponDamage.
         initialDamage = this.damage;
