@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J8-J18: the level "Niveau 1" played from the main menu, then the rules those jobs rest on.</summary>
+/// <summary>The level "Niveau 1" played from the main menu, then the rules its play rests on.</summary>
 public class LevelTests : PlayTest
 {
     // ---- helpers ----

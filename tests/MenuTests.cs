@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J1, J2, J6, J7 and J19: start, main menu, options, play and button hints.</summary>
+/// <summary>Start, main menu, options, play and button hints.</summary>
 public class MenuTests : PlayTest
 {
     [Fact]

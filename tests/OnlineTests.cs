@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-/// <summary>J3, J4 and J5: log in, register and the leaderboard, against the stand-in API server.</summary>
+/// <summary>Log in, register and the leaderboard, against the stand-in API server.</summary>
 public class OnlineTests : PlayTest
 {
     private static string Register(string name, string password = "secret123", string email = null)

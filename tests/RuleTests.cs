@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J20 helpers, and the rules of the game's managers that the jobs rest on.</summary>
+/// <summary>The helpers that callers use (JSON, maths, sprites, visibility, explosion force), and the rules of the game's managers that play rests on.</summary>
 public class RuleTests : PlayTest
 {
     [System.Serializable]
