@@ -87,7 +87,7 @@ public class CatEnemyScript : BaseEnemyScript
     {
         if (canMove == false)
         {
-            rb2d.velocity = new Vector2(0, 0);
+            rb2d.velocity = Vector2.zero;
         }
         if (isRandomTarget)
         {

@@ -99,7 +99,7 @@ public class DashAttack : WeaponScript
         // Dashes along the current velocity; when standing still it falls back to a rightward push
         // at the speed stat.
         var movement = player.rb2d.velocity;
-        if (movement == new Vector2(0, 0))
+        if (movement == Vector2.zero)
         {
             movement = new Vector2(stats.speed, 0);
         }
