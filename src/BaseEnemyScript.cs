@@ -130,7 +130,6 @@ public class BaseEnemyScript : MonoBehaviour
             Clairvoyance();
         }
         canHit = false;
-        hiddenCanHit = false;
 
         // Restarting the flash from the normal sprite keeps a new hit from leaving the white
         // shader on.
@@ -165,8 +164,10 @@ public class BaseEnemyScript : MonoBehaviour
             canHit = false;
             // Clamped so the health bar never shows a negative value.
             currentHp = 0;
-            if (!hiddenCanHit)
+            // hiddenCanHit stays true until the first lethal hit, so AtDeath runs once.
+            if (hiddenCanHit)
             {
+                hiddenCanHit = false;
                 AtDeath();
             }
         }

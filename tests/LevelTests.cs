@@ -313,6 +313,17 @@ public class LevelTests : PlayTest
     }
 
     [Fact]
+    public void TwoLethalHitsInOneFrameCountTheKillOnce()
+    {
+        Fly("");
+        CatEnemyScript cat = Object.FindObjectOfType<CatEnemyScript>();
+        cat.TakeDamage(cat.hp, false);
+        cat.TakeDamage(cat.hp, false);
+        Assert.Equal(cat.score, Game.score);
+        Assert.Equal(1, Game.combo);
+    }
+
+    [Fact]
     public void CrateRarityFollowsLuckBands()
     {
         Fly("");
